@@ -12,8 +12,6 @@ using Crom.Controls;
 using Crom.Controls.Docking;
 
 using Ixreto;
-using Ixreto.ListeningStudio.Citrus;
-using Prirero.ToolManager.Support;
 
 
 namespace Ixreto.ListeningStudio
@@ -36,7 +34,7 @@ namespace Ixreto.ListeningStudio
                 GC.KeepAlive(this);
                 return;
             }
-            theHwnd_ = 0;
+            theHwnd_ = IntPtr.Zero;
             Module1.rx();
             PlayingInfo playingInfo = currentPlaying_;
             if (playingInfo != null)
@@ -59,17 +57,17 @@ namespace Ixreto.ListeningStudio
             // written below (for example a sound left unselected) keeps its earlier value.
             HashIni hashIni = Profile.ReadAll(this.GetSaveIniFilename(), false);
             recents_.Save(hashIni);
-            shortcutsDlg_.SaveIni(this.SECTION_SHORTCUTS, hashIni);
+            shortcutsDlg_.SaveIni(SECTION_SHORTCUTS, hashIni);
             // Size and position are stored only in the Normal state, so closing while maximised or
             // minimised keeps the last normal bounds rather than the enlarged or iconic ones.
             if (this.WindowState == FormWindowState.Normal)
             {
-                Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_WIDTH, this.Width, hashIni);
-                Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_HEIGHT, this.Height, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_WIDTH, this.Width, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_HEIGHT, this.Height, hashIni);
                 Point locationX = this.Location;
-                Profile.WriteInt(this.SECTION_SETTINGS, "X", locationX.X, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, "X", locationX.X, hashIni);
                 Point locationY = this.Location;
-                Profile.WriteInt(this.SECTION_SETTINGS, "Y", locationY.Y, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, "Y", locationY.Y, hashIni);
             }
             String strFontName = this.dlgOptions_.textCaptionFont.Font.Name;
             float fontSize = this.dlgOptions_.textCaptionFont.Font.Size;
@@ -77,28 +75,28 @@ namespace Ixreto.ListeningStudio
             // some systems; reading it back has to use the same culture.
             String strFontSize = fontSize.ToString();
             int fontStyle = (int)this.dlgOptions_.textCaptionFont.Font.Style;
-            Profile.WriteString(this.SECTION_SETTINGS, this.KEY_LINE_FONTNAME, strFontName, hashIni);
-            Profile.WriteString(this.SECTION_SETTINGS, this.KEY_LINE_FONTSIZE, strFontSize, hashIni);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_LINE_FONTSTYLE, fontStyle, hashIni);
+            Profile.WriteString(SECTION_SETTINGS, KEY_LINE_FONTNAME, strFontName, hashIni);
+            Profile.WriteString(SECTION_SETTINGS, KEY_LINE_FONTSIZE, strFontSize, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_LINE_FONTSTYLE, fontStyle, hashIni);
             strFontName = this.dlgOptions_.textAnswerFont.Font.Name;
             fontSize = this.dlgOptions_.textAnswerFont.Font.Size;
             strFontSize = fontSize.ToString();
             fontStyle = (int)this.dlgOptions_.textAnswerFont.Font.Style;
-            Profile.WriteString(this.SECTION_SETTINGS, this.KEY_ANSWER_FONTNAME, strFontName, hashIni);
-            Profile.WriteString(this.SECTION_SETTINGS, this.KEY_ANSWER_FONTSIZE, strFontSize, hashIni);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_ANSWER_FONTSTYLE, fontStyle, hashIni);
+            Profile.WriteString(SECTION_SETTINGS, KEY_ANSWER_FONTNAME, strFontName, hashIni);
+            Profile.WriteString(SECTION_SETTINGS, KEY_ANSWER_FONTSIZE, strFontSize, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_ANSWER_FONTSTYLE, fontStyle, hashIni);
             int copySelected = (this.copySelectedTextToolStripMenuItem.Checked ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_LINE_COPYSELECTEDTEXT, copySelected, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_LINE_COPYSELECTEDTEXT, copySelected, hashIni);
             int repeatEnabled = (this.screenForm_.toolStripButtonRepeat.Checked ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_REPEAT_ENABLED, repeatEnabled, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_REPEAT_ENABLED, repeatEnabled, hashIni);
             int parsedCount;
             // A label that is not a whole number is saved as -1, the same value RepeatCount uses
             // for infinite repeat.
             int repeatCount = (int.TryParse(this.screenForm_.toolStripSplitButtonRepeatCount.Text, out parsedCount) ? parsedCount : -1);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_REPEAT_COUNT, repeatCount, hashIni);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_VIDEOSIZEANDPOS, (int)this.VideoSP, hashIni);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_SCREENLISTENINGVIEW_HEIGHT, this.ScreenListeningHeight, hashIni);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_SUBTITLE_SYNCTOLINE, (this.syncToCurrentLineToolStripMenuItem.Checked ? 1 : 0), hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_REPEAT_COUNT, repeatCount, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_VIDEOSIZEANDPOS, (int)this.VideoSP, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_SCREENLISTENINGVIEW_HEIGHT, this.ScreenListeningHeight, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_SUBTITLE_SYNCTOLINE, (this.syncToCurrentLineToolStripMenuItem.Checked ? 1 : 0), hashIni);
             this.detailPlaydlg_.SaveInis(hashIni);
             Guid gVideoSetDialog = VideoSetForm.GUID;
             DockableFormInfo videoSetInfo = this.dockMain.GetFormInfo(gVideoSetDialog);
@@ -112,38 +110,38 @@ namespace Ixreto.ListeningStudio
             DockableFormInfo subtitlesInfo = this.dockMain.GetFormInfo(subDialog);
             SubtitlesForm subtitlesForm = (SubtitlesForm)subtitlesInfo.DockableForm;
             subtitlesForm.SaveInis(hashIni);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_VS_DOUBLECLICK_COMBO_INDEX, this.dlgOptions_.comboBoxVSDoubleClickBehavior.SelectedIndex, hashIni);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_SOUNDVOLUME, this.SoundVolume, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_VS_DOUBLECLICK_COMBO_INDEX, this.dlgOptions_.comboBoxVSDoubleClickBehavior.SelectedIndex, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_SOUNDVOLUME, this.SoundVolume, hashIni);
             ComboSoundItem item;
             item = (ComboSoundItem)this.dlgOptions_.cmbCorrectSound.SelectedItem;
             // SelectedItem can be null when no sound is chosen; the three sound keys are then left
             // as they were in the ini.
             if (item != null)
             {
-                Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_CORRECTSOUND_TYPE, (int)item.type_, hashIni);
-                Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_CORRECTSOUND_MB, item.mb_, hashIni);
-                Profile.WriteString(this.SECTION_SETTINGS, this.KEY_CORRECTSOUND_FILE, item.file_, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_CORRECTSOUND_TYPE, (int)item.type_, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_CORRECTSOUND_MB, item.mb_, hashIni);
+                Profile.WriteString(SECTION_SETTINGS, KEY_CORRECTSOUND_FILE, item.file_, hashIni);
             }
             item = (ComboSoundItem)this.dlgOptions_.cmbIncorrectSound.SelectedItem;
             if (item != null)
             {
-                Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_INCORRECTSOUND_TYPE, (int)item.type_, hashIni);
-                Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_INCORRECTSOUND_MB, item.mb_, hashIni);
-                Profile.WriteString(this.SECTION_SETTINGS, this.KEY_INCORRECTSOUND_FILE, item.file_, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_INCORRECTSOUND_TYPE, (int)item.type_, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_INCORRECTSOUND_MB, item.mb_, hashIni);
+                Profile.WriteString(SECTION_SETTINGS, KEY_INCORRECTSOUND_FILE, item.file_, hashIni);
             }
             int autoOpenLastVS = (this.dlgOptions_.chkAutoOpenLastVS.Checked ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_AUTOOPEN_LASTVS, autoOpenLastVS, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_AUTOOPEN_LASTVS, autoOpenLastVS, hashIni);
             int singleClickSubtitle = (this.dlgOptions_.chkSingleClickSubtitle.Checked ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_SINGLECLICK_SUBTITLE, singleClickSubtitle, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_SINGLECLICK_SUBTITLE, singleClickSubtitle, hashIni);
             int statusBarVisible = (this.statusMain.Visible ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_STATUSBAR_VISIBLE, statusBarVisible, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_STATUSBAR_VISIBLE, statusBarVisible, hashIni);
             int doubleClickPause = (this.dlgOptions_.chkDoubleClickPause.Checked ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_DOUBLECLICK_PAUSE, doubleClickPause, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_DOUBLECLICK_PAUSE, doubleClickPause, hashIni);
             int useSpaceToPause = (this.dlgOptions_.chkUseSpaceToPauseVideo.Checked ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_USESPACE_TOPAUSE, useSpaceToPause, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_USESPACE_TOPAUSE, useSpaceToPause, hashIni);
             int showSyncedItemTop = (this.dlgOptions_.chkShowSyncedItemAtTop.Checked ? 1 : 0);
-            Profile.WriteInt(this.SECTION_SETTINGS, this.KEY_SHOW_SYNCEDITEM_TOP, showSyncedItemTop, hashIni);
-            Profile.WriteString(this.SECTION_SETTINGS, this.KEY_NEWLVSDIALOG_PARENTFOLDER, this.newLVSinitialParentFolder_, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_SHOW_SYNCEDITEM_TOP, showSyncedItemTop, hashIni);
+            Profile.WriteString(SECTION_SETTINGS, KEY_NEWLVSDIALOG_PARENTFOLDER, this.newLVSinitialParentFolder_, hashIni);
             this.SaveInis(hashIni);
             // The main window is hidden before the caption pane is shown or hidden, so that change
             // does not flash on screen while the dock layout is saved.
@@ -505,7 +503,7 @@ namespace Ixreto.ListeningStudio
 			bool enabled = videoIsSelected!=0;
 			// With no video selected, every item in the video set menu is disabled. Select All and
 			// Invert Selection are then re-enabled because they do not need a selection.
-			foreach(Object obj in this.ctxtMenuVideoSet_.Items)
+			foreach(Object obj in this.video_vsToolStripMenuItem.DropDownItems)
 			{
 				((ToolStripItem)obj).Enabled=enabled;
 			}
@@ -656,7 +654,7 @@ namespace Ixreto.ListeningStudio
 		{
 			DetailPlayInfo detailPlayInfo = new DetailPlayInfo(PlayMode.enum_play_all);
 			detailPlayInfo.IsRepeat =true;
-			detailPlayInfo.RepeatCount = this.theInstance_.RepeatCount;
+			detailPlayInfo.RepeatCount = theInstance_.RepeatCount;
 			PlayListData[] playListData = this.GetSelectedPlayListData(detailPlayInfo);
 			if(playListData.Length!=0)
 			{

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using Ixreto.ShortcutsManager;
 using Crom.Controls;
 using Crom.Controls.Docking;
-using LSLiterals;
 using Prirero.ToolManager;
-using SubtitlesParser.Classes.Parsers;
 
-using Ixreto.Lshelper;
 
 namespace Ixreto.ListeningStudio
 {

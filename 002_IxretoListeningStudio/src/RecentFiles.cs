@@ -66,6 +66,16 @@ namespace Ixreto.ListeningStudio
 			return menus.ToArray();
 		}
 
+		/// <summary>Puts a path (or a URI such as about:blank) first, without duplicates.</summary>
+		public void Add(string path)
+		{
+			Uri uri;
+			if (!Uri.TryCreate(path, UriKind.Absolute, out uri))
+				uri = new Uri(System.IO.Path.GetFullPath(path));
+			uris_.Remove(uri);
+			uris_.Insert(0, uri);
+		}
+
 		public int Count
 		{
 			get { return uris_.Count; }

@@ -1,0 +1,183 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DirectShow;
+using Ixreto;
+using Ixreto.ListeningStudio;
+
+/// <summary>
+/// Module1's media half: the graph of the media now loaded (the DirectShow stand-in), its state
+/// and the position timer.
+/// </summary>
+internal partial class Module1
+{
+    /// <summary>The id of the media now loaded; a new one per load.</summary>
+    internal static int iu;
+    /// <summary>The paused position in 100-ns units.</summary>
+    internal static long iv;
+    internal static MEDIA_APP_STATE ix = MEDIA_APP_STATE.MAS_NONE;
+    /// <summary>The graph of the media now loaded; null when nothing is.</summary>
+    internal static FilterGraph jd;
+    /// <summary>The hook handles; no hook is installed on this machine, so they stay null.</summary>
+    internal unsafe static HHOOK__* jm;
+    internal unsafe static HHOOK__* jq;
+
+    static Timer positionTimer_;
+
+    internal static int rx()
+    {
+        return GetPositionMilliseconds();
+    }
+
+    /// <summary>The playing position in ms from the graph.</summary>
+    internal static int ry()
+    {
+        return jd == null ? 0 : (int)(jd.Position / 10000);
+    }
+
+    internal static void tu(ToolStripMenuItem parentItem, bool enabled)
+    {
+        SetMenuItemsEnabled(parentItem, enabled);
+    }
+
+    internal static void tx(ListView lv, int index, EnsureVisiblePosition pos)
+    {
+        EnsureVisibleItem(lv, index, pos);
+    }
+
+    internal static MEDIA_APP_STATE sd()
+    {
+        if (jd == null)
+            return MEDIA_APP_STATE.MAS_NONE;
+        switch (ix)
+        {
+            case MEDIA_APP_STATE.MAS_PLAYING:
+            case MEDIA_APP_STATE.MAS_PAUSED:
+                return ix;
+            default:
+                return MEDIA_APP_STATE.MAS_STOPPED;
+        }
+    }
+
+    /// <summary>Non-zero when a frame can be taken.</summary>
+    internal static int se()
+    {
+        return (jd != null && !jd.VideoSize.IsEmpty) ? 1 : 0;
+    }
+
+    /// <summary>Puts the current frame on the clipboard.</summary>
+    internal static void sf()
+    {
+        using (Bitmap frame = jd.GetCurrentImage())
+            Clipboard.SetImage(frame);
+    }
+
+    /// <summary>Starts or stops the position timer, which hands each tick to the main form.</summary>
+    internal static void sh(bool start)
+    {
+        if (positionTimer_ == null)
+        {
+            positionTimer_ = new Timer();
+            positionTimer_.Interval = 50;
+            positionTimer_.Tick += delegate { FormMain.theInstance_.OnPositionTimer(); };
+        }
+        positionTimer_.Enabled = start;
+    }
+
+    /// <summary>
+    /// Lays the video out in the panel: window size stretches it over the panel, original size
+    /// centres it at its frame size, original ratio gives the largest fit that keeps its ratio.
+    /// </summary>
+    internal unsafe static void rh(HWND__* panel, VideoSizeAndPos sp)
+    {
+        Control owner = Control.FromHandle((IntPtr)panel);
+        if (jd == null || owner == null)
+            return;
+        Size client = owner.ClientSize;
+        Size frame = jd.VideoSize;
+        Rectangle rect = new Rectangle(Point.Empty, client);
+        if (!frame.IsEmpty && sp == VideoSizeAndPos.enum_videosp_originalsize)
+        {
+            rect = new Rectangle((client.Width - frame.Width) / 2, (client.Height - frame.Height) / 2, frame.Width, frame.Height);
+        }
+        else if (!frame.IsEmpty && sp == VideoSizeAndPos.enum_videosp_originalratio)
+        {
+            int width = client.Width;
+            int height = MulDiv(width, frame.Height, frame.Width);
+            if (height > client.Height)
+            {
+                height = client.Height;
+                width = MulDiv(height, frame.Width, frame.Height);
+            }
+            rect = new Rectangle((client.Width - width) / 2, (client.Height - height) / 2, width, height);
+        }
+        jd.Owner = owner;
+        jd.VideoRect = rect;
+    }
+
+    /// <summary>True when the OS version is major.minor or later.</summary>
+    internal unsafe static bool oh(uint major, uint minor, uint sp)
+    {
+        _OSVERSIONINFOA info = new _OSVERSIONINFOA();
+        info.dwOSVersionInfoSize = (uint)sizeof(_OSVERSIONINFOA);
+        if (GetVersionExA(&info) == 0)
+            return false;
+        return info.dwMajorVersion > major || (info.dwMajorVersion == major && info.dwMinorVersion >= minor);
+    }
+
+    internal static void PlayOrPause()
+    {
+        if (jd == null)
+            return;
+        if (ix == MEDIA_APP_STATE.MAS_PLAYING)
+        {
+            jd.Pause();
+            iv = jd.Position;
+            ix = MEDIA_APP_STATE.MAS_PAUSED;
+        }
+        else
+        {
+            jd.Run();
+            ix = MEDIA_APP_STATE.MAS_PLAYING;
+        }
+    }
+
+    /// <summary>Sets the graph's attenuation for a volume of 0 to 100; 0 is silent.</summary>
+    internal static void SetSoundVolume(int v)
+    {
+        if (jd != null)
+            jd.Volume = v <= 0 ? -10000 : VolumeToAttenuation(v);
+    }
+
+    /// <summary>Loads a file into a new graph with a new id; throws when it can't be opened.</summary>
+    internal static void OpenMedia(string file)
+    {
+        CloseMedia();
+        jd = new FilterGraph(file);
+        ++iu;
+        iv = 0;
+        ix = MEDIA_APP_STATE.MAS_STOPPED;
+    }
+
+    internal static void CloseMedia()
+    {
+        sh(false);
+        if (jd != null)
+            jd.Dispose();
+        jd = null;
+        ix = MEDIA_APP_STATE.MAS_NONE;
+    }
+
+    internal static void SeekMilliseconds(int ms)
+    {
+        jd.Position = ms * 10000L;
+        iv = jd.Position;
+    }
+
+    internal static void StopMedia()
+    {
+        jd.Stop();
+        SeekMilliseconds(0);
+        ix = MEDIA_APP_STATE.MAS_STOPPED;
+    }
+}

@@ -1,0 +1,166 @@
+// Stand-in for the Crom docking library: hosts forms in captioned panes docked to the edges, with splitters.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Crom.Controls.Docking
+{
+    /// <summary>
+    /// Each added form sits in a pane with a caption strip (title and a close button). Edge panes
+    /// are laid out in the order added, each later one inside the earlier ones, each with a splitter
+    /// on its inner side; Fill panes take what is left. The pane whose form last got the focus (or
+    /// whose caption was clicked) is the selected one.
+    /// </summary>
+    public class DockContainer : UserControl
+    {
+        readonly List<DockableFormInfo> infos_ = new List<DockableFormInfo>();
+        internal DockableFormInfo Selected;
+
+        public event EventHandler<DockableFormClosingEventArgs> FormClosing;
+        public event EventHandler<FormEventArgs> FormClosed;
+        public event EventHandler<FormContextMenuEventArgs> ShowContextMenu;
+
+        public int Count { get { return infos_.Count; } }
+
+        public DockableFormInfo GetFormInfoAt(int i) { return infos_[i]; }
+
+        public DockableFormInfo GetFormInfo(Guid id) { return infos_.Find(x => x.Id == id); }
+
+        public DockableFormInfo GetFormInfo(Form form) { return infos_.Find(x => x.DockableForm == form); }
+
+        public DockableFormInfo Add(Form form, DockStyle dock, Guid id)
+        {
+            if (dock == DockStyle.None)
+                dock = DockStyle.Fill;
+            DockableFormInfo info = new DockableFormInfo(this, form, id, dock);
+            form.TopLevel = false;
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.Dock = DockStyle.Fill;
+
+            Label text = new Label { Dock = DockStyle.Fill, Text = form.Text, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
+            Button close = new Button { Dock = DockStyle.Right, Width = 20, Text = "x", FlatStyle = FlatStyle.Flat, TabStop = false };
+            close.FlatAppearance.BorderSize = 0;
+            Panel caption = new Panel { Dock = DockStyle.Top, Height = 20 };
+            caption.Controls.Add(text);
+            caption.Controls.Add(close);
+            Panel pane = new Panel { Dock = dock };
+            pane.Controls.Add(form);
+            pane.Controls.Add(caption);
+            if (dock == DockStyle.Left || dock == DockStyle.Right)
+                pane.Width = Math.Max(Width / 4, 100);
+            else if (dock == DockStyle.Top || dock == DockStyle.Bottom)
+                pane.Height = 150;
+            info.Pane = pane;
+            info.Caption = caption;
+            info.CaptionText = text;
+
+            // The last control in Controls is docked first, so a new pane goes to the front to sit
+            // inside the earlier ones, its splitter in front of it, and the Fill panes in front of all.
+            Controls.Add(pane);
+            pane.BringToFront();
+            if (dock != DockStyle.Fill)
+            {
+                info.Splitter = new Splitter { Dock = dock, MinSize = 30 };
+                Controls.Add(info.Splitter);
+                info.Splitter.BringToFront();
+            }
+            infos_.Add(info);
+            foreach (DockableFormInfo x in infos_)
+                if (x.Dock == DockStyle.Fill)
+                    x.Pane.BringToFront();
+
+            close.Click += (s, e) => ClosePane(info);
+            MouseEventHandler captionDown = (s, e) => { if (e.Button == MouseButtons.Left) SelectPane(info); };
+            MouseEventHandler captionUp = (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    RaiseContextMenu(info, form.PointToClient(((Control)s).PointToScreen(e.Location)));
+            };
+            caption.MouseDown += captionDown;
+            text.MouseDown += captionDown;
+            caption.MouseUp += captionUp;
+            text.MouseUp += captionUp;
+            // The pane's Enter, not the form's: Mono raises none on a form that is not top-level.
+            pane.Enter += (s, e) => SelectPane(info);
+            form.MouseUp += Form_MouseUp;
+            form.TextChanged += Form_TextChanged;
+
+            form.Visible = true;
+            if (Selected == null)
+                Selected = info;
+            UpdateCaptions();
+            return info;
+        }
+
+        /// <summary>Hiding takes the pane and its splitter out of the layout; showing puts them back at the old size.</summary>
+        public void SetAutoHide(DockableFormInfo info, bool autoHide)
+        {
+            info.IsAutoHideMode = autoHide;
+            info.Pane.Visible = !autoHide;
+            if (info.Splitter != null)
+                info.Splitter.Visible = !autoHide;
+        }
+
+        void Form_MouseUp(object sender, MouseEventArgs e)
+        {
+            DockableFormInfo info = GetFormInfo((Form)sender);
+            if (info != null && e.Button == MouseButtons.Right)
+                RaiseContextMenu(info, e.Location);
+        }
+
+        void Form_TextChanged(object sender, EventArgs e)
+        {
+            DockableFormInfo info = GetFormInfo((Form)sender);
+            if (info != null)
+                info.CaptionText.Text = info.DockableForm.Text;
+        }
+
+        void RaiseContextMenu(DockableFormInfo info, Point location)
+        {
+            ShowContextMenu?.Invoke(this, new FormContextMenuEventArgs(info.DockableForm, location));
+        }
+
+        void SelectPane(DockableFormInfo info)
+        {
+            if (Selected == info)
+                return;
+            Selected = info;
+            UpdateCaptions();
+        }
+
+        void UpdateCaptions()
+        {
+            foreach (DockableFormInfo x in infos_)
+            {
+                x.Caption.BackColor = x == Selected ? SystemColors.ActiveCaption : SystemColors.InactiveCaption;
+                x.CaptionText.ForeColor = x == Selected ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText;
+            }
+        }
+
+        /// <summary>The close button: asks FormClosing, then removes the pane (the form itself is left to the caller).</summary>
+        void ClosePane(DockableFormInfo info)
+        {
+            Form form = info.DockableForm;
+            DockableFormClosingEventArgs args = new DockableFormClosingEventArgs(form);
+            FormClosing?.Invoke(this, args);
+            if (args.Cancel)
+                return;
+            form.MouseUp -= Form_MouseUp;
+            form.TextChanged -= Form_TextChanged;
+            infos_.Remove(info);
+            info.Pane.Controls.Remove(form);
+            Controls.Remove(info.Pane);
+            info.Pane.Dispose();
+            if (info.Splitter != null)
+            {
+                Controls.Remove(info.Splitter);
+                info.Splitter.Dispose();
+            }
+            if (Selected == info)
+                Selected = infos_.Count > 0 ? infos_[0] : null;
+            UpdateCaptions();
+            FormClosed?.Invoke(this, new FormEventArgs(form));
+        }
+    }
+}
