@@ -114,6 +114,7 @@ namespace Ixreto.ListeningStudio
             screenForm_.toolStripButtonRepeatWithMute.Click += repeatMuteToolStripMenuItem_Click;
             screenForm_.toolStripButtonHint.Click += supplyHintToolStripMenuItem_Click;
 
+            LoadTools();
             shortcutsDlg_ = new ShortcutsManageDialog(menuMain, unavailableKeys_);
             shortcutsDlg_.LoadIni(SECTION_SHORTCUTS, ini);
             if (parser_["safe"] == null)
@@ -167,9 +168,14 @@ namespace Ixreto.ListeningStudio
             return Profile.WriteAll(GetSaveIniFilename(), hashIni);
         }
 
+        /// <summary>Opens the set named on the command line, else with Options' auto-open the last one.</summary>
         private void FormMain_Load(object sender, EventArgs e)
         {
             theHwnd_ = Handle;
+            if (argMain_ != null)
+                OpenVideoSet(argMain_);
+            else if (dlgOptions_.chkAutoOpenLastVS.Checked && recents_.Count != 0 && recents_.IsAvailablePath(0) && recents_.Exists(0))
+                OpenVideoSet(recents_[0]);
         }
 
         private void FormMain_LocationChanged(object sender, EventArgs e)

@@ -12,6 +12,7 @@ namespace Ixreto.ListeningStudio
 		private readonly string section_;
 		internal ListView listViewMain;
 
+		/// <summary>columns: each column's title and width, "Title:200".</summary>
 		internal ListPaneForm(string section, string text, HashIni hashes, params string[] columns)
 		{
 			section_ = section;
@@ -30,7 +31,7 @@ namespace Ixreto.ListeningStudio
 			this.listViewMain = new ListView();
 			this.SuspendLayout();
 			foreach (string column in columns)
-				this.listViewMain.Columns.Add(ResUtil.getString(column), 120);
+				this.listViewMain.Columns.Add(ResUtil.getString(column.Split(':')[0]), int.Parse(column.Split(':')[1]));
 			this.listViewMain.Dock = DockStyle.Fill;
 			this.listViewMain.FullRowSelect = true;
 			this.listViewMain.HeaderStyle = ColumnHeaderStyle.Nonclickable;
@@ -60,7 +61,7 @@ namespace Ixreto.ListeningStudio
 		public static System.Guid GUID = new System.Guid("aaaaaa35-794a-4ed6-b91f-9efa93573b6d");
 
 		public SubtitlesForm(HashIni hashes)
-			: base("Subtitles", "Subtitles", hashes, "No", "Time", "Text")
+			: base("Subtitles", "Subtitles", hashes, "No:40", "Time:50", "Text:300")
 		{
 		}
 	}
@@ -71,7 +72,7 @@ namespace Ixreto.ListeningStudio
 		public static System.Guid GUID = new System.Guid("aaaaaa36-794a-4ed6-b91f-9efa93573b6d");
 
 		public VideoSetForm(HashIni hashes)
-			: base("VideoSet", "Video Set", hashes, "Title", "Video File", "URL")
+			: base("VideoSet", "Video Set", hashes, "Title:160", "Video File:100", "URL:150")
 		{
 		}
 	}
