@@ -201,11 +201,16 @@ namespace Ixreto.ListeningStudio
                 dlg.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;
-                StringBuilder sb = new StringBuilder();
-                foreach (LinePartInfo lp in currentPlaying_.Lines)
-                    sb.Append(FormatTime(lp.Start)).Append(" - ").Append(FormatTime(lp.End)).Append('\t').Append(subsList_.Items[lp.Index].SubItems[2].Text).Append("\r\n");
-                File.WriteAllText(dlg.FileName, sb.ToString(), Encoding.UTF8);
+                WriteSubtitles(dlg.FileName);
             }
+        }
+
+        internal void WriteSubtitles(string path)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (LinePartInfo lp in currentPlaying_.Lines)
+                sb.Append(FormatTime(lp.Start)).Append(" - ").Append(FormatTime(lp.End)).Append('\t').Append(subsList_.Items[lp.Index].SubItems[2].Text).Append("\r\n");
+            File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
         }
 
         private void video_subtitleToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
