@@ -69,9 +69,18 @@ namespace Ixreto.ListeningStudio
             SetLanguage(LANGUAGE_JAPANESE);
         }
 
+        /// <summary>
+        /// Opens a file, folder or URL with the desktop's opener; Mono's shell execute does not
+        /// reach it on this platform, so the opener is started by name.
+        /// </summary>
+        internal static bool OpenWithShell(string s)
+        {
+            return Module1.StartProcess("xdg-open", true, "\"" + s + "\"");
+        }
+
         private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Module1.StartProcess(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), HELP_FILENAME), true);
+            OpenWithShell(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), HELP_FILENAME));
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)

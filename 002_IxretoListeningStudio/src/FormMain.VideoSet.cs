@@ -195,7 +195,7 @@ namespace Ixreto.ListeningStudio
         {
             if (currentVS_ == null)
                 return;
-            Module1.StartProcess(currentVS_.Folder, true);
+            OpenWithShell(currentVS_.Folder);
         }
 
         private VideoData SelectedVideo
@@ -207,14 +207,14 @@ namespace Ixreto.ListeningStudio
         {
             if (SelectedVideo == null)
                 return;
-            Module1.StartProcess(Path.GetDirectoryName(SelectedVideo.InfoFile), true);
+            OpenWithShell(Path.GetDirectoryName(SelectedVideo.InfoFile));
         }
 
         private void vsGotoURLtoolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (SelectedVideo == null)
                 return;
-            Module1.StartProcess(SelectedVideo.URL, true);
+            OpenWithShell(SelectedVideo.URL);
         }
 
         private void videoSetPropertyToolStripMenuItem_Click(object sender, EventArgs e)
