@@ -72,7 +72,7 @@ namespace Ixreto.ListeningStudio
 			Uri uri;
 			if (!Uri.TryCreate(path, UriKind.Absolute, out uri))
 				uri = new Uri(System.IO.Path.GetFullPath(path));
-			uris_.Remove(uri);
+			uris_.RemoveAll(u => u == uri || u.AbsoluteUri == uri.AbsoluteUri);
 			uris_.Insert(0, uri);
 		}
 

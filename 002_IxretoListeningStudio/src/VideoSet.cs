@@ -71,7 +71,7 @@ namespace Ixreto.ListeningStudio
 
         /// <summary>
         /// Reads the set (throws when it can't be read); an entry whose info file can't be read
-        /// is left out and its message added to errors.
+        /// is left out of Videos, kept in Entries for saving, and its message added to errors.
         /// </summary>
         internal VideoSetInfo(string path, List<string> errors)
         {
@@ -84,10 +84,10 @@ namespace Ixreto.ListeningStudio
             {
                 if (string.IsNullOrEmpty(entry))
                     continue;
+                Entries.Add(entry);
                 try
                 {
                     Videos.Add(new VideoData(Path.Combine(Folder, entry)));
-                    Entries.Add(entry);
                 }
                 catch (Exception ex)
                 {

@@ -39,8 +39,8 @@ namespace Crom.Controls.Docking
             form.Dock = DockStyle.Fill;
 
             Label text = new Label { Dock = DockStyle.Fill, Text = form.Text, TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
-            Button close = new Button { Dock = DockStyle.Right, Width = 20, Text = "x", FlatStyle = FlatStyle.Flat, TabStop = false };
-            close.FlatAppearance.BorderSize = 0;
+            // A label rather than a Button: Mono draws no text on a 20-pixel Button.
+            Label close = new Label { Dock = DockStyle.Right, Width = 20, Text = "x", TextAlign = ContentAlignment.MiddleCenter, Cursor = Cursors.Hand };
             Panel caption = new Panel { Dock = DockStyle.Top, Height = 20 };
             caption.Controls.Add(text);
             caption.Controls.Add(close);
@@ -70,7 +70,11 @@ namespace Crom.Controls.Docking
                 if (x.Dock == DockStyle.Fill)
                     x.Pane.BringToFront();
 
-            close.Click += (s, e) => ClosePane(info);
+            // MouseUp, not Click: a quick second click counts as a double click and raises no Click.
+            // Closing waits for the event to finish, since it disposes the label.
+            close.MouseUp += (s, e) => { if (e.Button == MouseButtons.Left && close.ClientRectangle.Contains(e.Location)) BeginInvoke((Action)(() => ClosePane(info))); };
+            close.MouseEnter += (s, e) => close.BackColor = SystemColors.ControlDark;
+            close.MouseLeave += (s, e) => close.BackColor = Color.Transparent;
             MouseEventHandler captionDown = (s, e) => { if (e.Button == MouseButtons.Left) SelectPane(info); };
             MouseEventHandler captionUp = (s, e) =>
             {
@@ -81,6 +85,7 @@ namespace Crom.Controls.Docking
             text.MouseDown += captionDown;
             caption.MouseUp += captionUp;
             text.MouseUp += captionUp;
+            close.MouseUp += captionUp;
             // The pane's Enter, not the form's: Mono raises none on a form that is not top-level.
             pane.Enter += (s, e) => SelectPane(info);
             form.MouseUp += Form_MouseUp;
@@ -134,7 +139,7 @@ namespace Crom.Controls.Docking
             foreach (DockableFormInfo x in infos_)
             {
                 x.Caption.BackColor = x == Selected ? SystemColors.ActiveCaption : SystemColors.InactiveCaption;
-                x.CaptionText.ForeColor = x == Selected ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText;
+                x.Caption.ForeColor = x == Selected ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText;
             }
         }
 
