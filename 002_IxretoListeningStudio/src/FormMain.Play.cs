@@ -190,8 +190,14 @@ namespace Ixreto.ListeningStudio
                 Module1.SeekMilliseconds(lp.Start);
                 return;
             }
+            EndRepeat(pi, -1);
+        }
+
+        /// <summary>Ends a line's repeat: the count starts again and a muted repeat is heard again.</summary>
+        private void EndRepeat(PlayingInfo pi, int line)
+        {
             pi.RepeatDone = 0;
-            pi.RepeatLine = -1;
+            pi.RepeatLine = line;
             if (pi.MaxVolume != 100)
             {
                 pi.MaxVolume = 100;
@@ -205,9 +211,8 @@ namespace Ixreto.ListeningStudio
             PlayingInfo pi = currentPlaying_;
             if (pi == null || index < 0 || index >= pi.Lines.Length)
                 return;
-            pi.RepeatDone = 0;
+            EndRepeat(pi, index);
             pi.WaitingAnswer = false;
-            pi.RepeatLine = index;
             Module1.SeekMilliseconds(pi.Lines[index].Start);
             ShowLine(index);
             if (Module1.sd() != MEDIA_APP_STATE.MAS_PLAYING)
@@ -224,7 +229,7 @@ namespace Ixreto.ListeningStudio
             if (Module1.jd == null)
                 return;
             Module1.StopMedia();
-            currentPlaying_.RepeatLine = -1;
+            EndRepeat(currentPlaying_, -1);
         }
 
         private void restartToolStripMenuItem_Click(object sender, EventArgs e)
@@ -232,7 +237,7 @@ namespace Ixreto.ListeningStudio
             if (Module1.jd == null)
                 return;
             Module1.StopMedia();
-            currentPlaying_.RepeatLine = -1;
+            EndRepeat(currentPlaying_, -1);
             Module1.PlayOrPause();
         }
 

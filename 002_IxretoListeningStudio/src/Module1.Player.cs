@@ -65,11 +65,10 @@ internal partial class Module1
         return (jd != null && !jd.VideoSize.IsEmpty) ? 1 : 0;
     }
 
-    /// <summary>Puts the current frame on the clipboard.</summary>
+    /// <summary>Puts the current frame on the clipboard, which keeps it: Mono's clipboard hands it out when asked.</summary>
     internal static void sf()
     {
-        using (Bitmap frame = jd.GetCurrentImage())
-            Clipboard.SetImage(frame);
+        Clipboard.SetImage(jd.GetCurrentImage());
     }
 
     /// <summary>Starts or stops the position timer, which hands each tick to the main form.</summary>
