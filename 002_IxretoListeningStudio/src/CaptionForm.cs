@@ -25,6 +25,8 @@ namespace Ixreto.ListeningStudio
 			this.textMain.BackColor = System.Drawing.SystemColors.Window;
 			this.textMain.ScrollBars = ScrollBars.Vertical;
 			this.textMain.MouseUp += new MouseEventHandler(this.textMain_MouseUp);
+			// Mono gives a multiline box one line's height after its font changes; lay it out again.
+			this.textMain.FontChanged += delegate { if (IsHandleCreated) BeginInvoke(new MethodInvoker(PerformLayout)); };
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(400, 100);
 			this.Controls.Add(this.textMain);

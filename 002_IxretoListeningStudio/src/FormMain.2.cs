@@ -475,7 +475,7 @@ namespace Ixreto.ListeningStudio
 		private void repeatCountToolStripMenuItem_DropDownOpening(object sender, System.EventArgs e)
 		{
 
-			foreach(ToolStripItem tsmi in this.CtxtMenuRepeatCount.Items)
+			foreach(ToolStripItem tsmi in this.repeatCountToolStripMenuItem.DropDownItems)
 			{
 				if(tsmi is ToolStripMenuItem)
 				{
@@ -486,7 +486,7 @@ namespace Ixreto.ListeningStudio
 			// Counts outside 1..10 check none of them.
 			if(1<=RepeatCount && RepeatCount<=10)
 			{
-				((ToolStripMenuItem)this.CtxtMenuRepeatCount.Items[RepeatCount-1]).Checked=true;
+				((ToolStripMenuItem)this.repeatCountToolStripMenuItem.DropDownItems[RepeatCount-1]).Checked=true;
 			}
 
 			// A negative RepeatCount means infinite repeat.

@@ -101,6 +101,8 @@ namespace Ixreto.ListeningStudio
             dockMain.Add(screenForm_, DockStyle.Fill, ScreenForm.GUID);
             SetSubtitleSingleClick(dlgOptions_.chkSingleClickSubtitle.Checked);
             videosList_.ContextMenuStrip = CtxtMenuVideoSet;
+            subsList_.ContextMenuStrip = CtxtMenuSubTitles;
+            captionForm_.textMain.ContextMenuStrip = CtxtMenuLine;
             videosList_.ItemActivate += videosList_ItemActivate;
             subsList_.ItemActivate += subsList_ItemActivate;
             screenForm_.textBoxAnswer.KeyDown += textBoxAnswer_KeyDown;

@@ -99,6 +99,7 @@ namespace Ixreto.ListeningStudio
 			foreach (TextBox text in new[] { this.textCaptionFont, this.textAnswerFont })
 			{
 				text.ReadOnly = true;
+				text.AutoSize = false;
 				text.Width = 210;
 				Button browse = new Button();
 				browse.Text = "...";
