@@ -42,7 +42,7 @@ namespace Ixreto.ListeningStudio
             {
                 DetailPlayInfo d = playList_[i].Detail;
                 playlistList_.Items.Add(new ListViewItem(new[] {
-                    (i + 1).ToString(), playList_[i].Video.Title, ResUtil.getString(d.Mode.ToString()),
+                    (i + 1).ToString(), playList_[i].Video.Title, ResUtil.getString(d.Mode == PlayMode.FillBlack ? "Fill Blank" : d.Mode.ToString()),
                     d.IsRepeat ? (d.RepeatCount < 0 ? "∞" : d.RepeatCount.ToString()) : "-",
                     d.IsSoundOnly ? "o" : "-", d.PlaybackRate + "%", d.IsUseSmallVideo ? "o" : "-" }));
             }
@@ -76,12 +76,11 @@ namespace Ixreto.ListeningStudio
             Module1.jd.Complete += delegate { BeginInvoke(new InvokeVVDelegate(OnMediaComplete)); };
             if (!d.IsSoundOnly)
                 LayoutVideo();
+            // Each item starts with its own repeat settings; the toolbar changes them while it plays.
+            IsRepeatLine = d.IsRepeat;
+            IsRepeatLineWithMute = d.IsRepeat && d.IsRepeatWithMute;
             if (d.IsRepeat)
-            {
-                IsRepeatLine = true;
-                IsRepeatLineWithMute = d.IsRepeatWithMute;
                 RepeatCount = d.RepeatCount;
-            }
             screenForm_.toolStripButtonRepeat.Checked = IsRepeatLine;
             screenForm_.toolStripButtonRepeatWithMute.Checked = IsRepeatLineWithMute;
             subsList_.Items.Clear();

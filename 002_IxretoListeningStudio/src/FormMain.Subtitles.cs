@@ -69,7 +69,7 @@ namespace Ixreto.ListeningStudio
             subsList_.SelectedItems.Clear();
             subsList_.Items[index].Selected = true;
             if (syncToCurrentLineToolStripMenuItem.Checked)
-                goToCurrentLineToolStripMenuItem.PerformClick();
+                goToCurrentLineToolStripMenuItem_Click(this, EventArgs.Empty);
             captionText_ = subsList_.Items[index].SubItems[2].Text;
             GetCaptionForm().textMain.Text = captionText_;
         }
@@ -196,6 +196,7 @@ namespace Ixreto.ListeningStudio
         {
             if (currentPlaying_ == null)
                 return;
+            using (new TempPause(Module1.sd() == MEDIA_APP_STATE.MAS_PLAYING))
             using (SaveFileDialog dlg = new SaveFileDialog())
             {
                 dlg.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";

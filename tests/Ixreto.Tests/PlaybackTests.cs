@@ -95,6 +95,14 @@ public class PlaybackTests
             Assert.Equal(-1, pi.RepeatLine);
             Assert.Equal(100, pi.MaxVolume);
             Assert.Equal(full, Module1.jd.Volume);
+
+            // A plain Play afterwards plays each line once: the repeat does not carry over.
+            Ui.Invoke(f, "vsplayToolStripMenuItem_Click", f, EventArgs.Empty);
+            Module1.SeekMilliseconds(850);
+            f.OnPositionTimer();
+            Module1.SeekMilliseconds(950);
+            f.OnPositionTimer();
+            Assert.InRange(Ms(), 950, 1100);
         }, null, null);
     }
 
