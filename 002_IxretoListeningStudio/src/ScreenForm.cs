@@ -47,7 +47,7 @@ namespace Ixreto.ListeningStudio
 			this.toolStripMain.SuspendLayout();
 			this.SuspendLayout();
 
-			this.panelMain.BackColor = Color.Black;
+			this.panelMain.BackColor = Color.DimGray;
 			this.panelMain.Dock = DockStyle.Fill;
 			this.panelMain.Name = "panelMain";
 
