@@ -288,10 +288,8 @@ namespace Ixreto.ListeningStudio
 
         private void playbackRateToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
+            // The context menu's clones follow these items' check marks.
             int rate = currentPlaying_ == null ? 100 : currentPlaying_.Item.Detail.PlaybackRate;
-            foreach (ToolStripItem item in CtxtMenuPlaybackRate.Items)
-                if (item is ToolStripMenuItem && item.Name.StartsWith("playbackRatetoolStripMenuItem"))
-                    ((ToolStripMenuItem)item).Checked = NameNumber(item) == rate;
             foreach (ToolStripItem item in playbackRateToolStripMenuItem.DropDownItems)
                 if (item is ToolStripMenuItem && item.Name.StartsWith("playbackRatetoolStripMenuItem"))
                     ((ToolStripMenuItem)item).Checked = NameNumber(item) == rate;
