@@ -177,7 +177,6 @@ namespace Ixreto.ListeningStudio
             if (pi.IsListening)
             {
                 Module1.PlayOrPause();
-                pi.WaitingAnswer = true;
                 screenForm_.textBoxAnswer.Focus();
                 return;
             }
@@ -211,7 +210,6 @@ namespace Ixreto.ListeningStudio
             if (pi == null || index < 0 || index >= pi.Lines.Length)
                 return;
             EndRepeat(pi, index);
-            pi.WaitingAnswer = false;
             Module1.SeekMilliseconds(pi.Lines[index].Start);
             ShowLine(index);
             if (Module1.sd() != MEDIA_APP_STATE.MAS_PLAYING)

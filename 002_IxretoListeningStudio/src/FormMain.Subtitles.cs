@@ -108,7 +108,6 @@ namespace Ixreto.ListeningStudio
             LinePartInfo lp = pi.Lines[pi.RepeatLine];
             bool correct = NormalizeAnswer(screenForm_.textBoxAnswer.Text) == NormalizeAnswer(lp.Text);
             PlayAnswerSound((ComboSoundItem)(correct ? dlgOptions_.cmbCorrectSound : dlgOptions_.cmbIncorrectSound).SelectedItem);
-            pi.WaitingAnswer = false;
             if (correct)
             {
                 subsList_.Items[lp.Index].SubItems[2].Text = lp.Text;

@@ -65,14 +65,7 @@ namespace Ixreto.ListeningStudio
 
         public static string getString(string s)
         {
-            try
-            {
-                return rm_.GetString(s, Thread.CurrentThread.CurrentUICulture) ?? s;
-            }
-            catch (MissingManifestResourceException)
-            {
-                return s;
-            }
+            return rm_.GetString(s, Thread.CurrentThread.CurrentUICulture) ?? s;
         }
     }
 }

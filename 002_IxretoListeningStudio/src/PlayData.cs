@@ -85,8 +85,6 @@ namespace Ixreto.ListeningStudio
         /// <summary>The line being repeated and how often it has played.</summary>
         internal int RepeatLine = -1;
         internal int RepeatDone;
-        /// <summary>In a listening test: the line has played and waits for the learner's answer.</summary>
-        internal bool WaitingAnswer;
 
         internal PlayingInfo(PlayListData item, int playID)
         {
