@@ -92,9 +92,10 @@ namespace Ixreto.CopyDistFiles
                 {
                     string vedioRelFolder = infofilerel[i];
 
-                    vfiledirname = string.Empty;
+                    vfiledirname = ".";
                     // Takes the folder part of the entry as written, before it is combined, e.g.
-                    // "L1\info.ini" gives "L1". It prefixes every destination for this entry.
+                    // "L1\info.ini" gives "L1", "info.ini" the output folder itself. It prefixes
+                    // every destination for this entry.
                     int lastpos = vedioRelFolder.LastIndexOf('\\');
                     if (lastpos != -1)
                         vfiledirname = vedioRelFolder.Substring(0, lastpos);

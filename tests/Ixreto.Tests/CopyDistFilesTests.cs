@@ -6,13 +6,14 @@ using Xunit;
 
 public class CopyDistFilesTests
 {
-    /// <summary>A set with two videos: L1 lists every media kind, L2 only the required ones.</summary>
+    /// <summary>A set with three videos: L1 lists every media kind, L2 only the required ones, the third sits beside the set.</summary>
     static string MakeSet(string folder)
     {
-        Ui.Write(folder, "set.lvs", "[ListeningStudioVideoSet]\r\nTitle=Set\r\nVideo=L1\\info.ini\r\nVideo=L2\\info.ini\r\n");
+        Ui.Write(folder, "set.lvs", "[ListeningStudioVideoSet]\r\nTitle=Set\r\nVideo=L1\\info.ini\r\nVideo=L2\\info.ini\r\nVideo=f_info.ini\r\n");
+        Ui.Write(folder, "f_info.ini", "[ListeningStudioVideo]\r\nTitle=Flat\r\nVideoFile=f.avi\r\nTimingFile=f_t.txt\r\nOriginalFile=f_o.txt\r\n");
         Ui.Write(folder, "L1\\info.ini", "[ListeningStudioVideo]\r\nTitle=One\r\nVideoFile=v.avi\r\nAudioFile=a.wav\r\nSmallVideoFile=s.avi\r\nTimingFile=t.txt\r\nOriginalFile=o.txt\r\n");
         Ui.Write(folder, "L2\\info.ini", "[ListeningStudioVideo]\r\nTitle=Two\r\nVideoFile=v.avi\r\nTimingFile=t.txt\r\nOriginalFile=o.txt\r\n");
-        foreach (string f in new[] { "L1\\v.avi", "L1\\a.wav", "L1\\s.avi", "L1\\t.txt", "L1\\o.txt", "L2\\v.avi", "L2\\t.txt", "L2\\o.txt" })
+        foreach (string f in new[] { "L1\\v.avi", "L1\\a.wav", "L1\\s.avi", "L1\\t.txt", "L1\\o.txt", "L2\\v.avi", "L2\\t.txt", "L2\\o.txt", "f.avi", "f_t.txt", "f_o.txt" })
             Ui.Write(folder, f, f);
         return Path.Combine(folder, "set.lvs");
     }
@@ -40,7 +41,7 @@ public class CopyDistFilesTests
     {
         string src = Ui.TempFolder(), output = Ui.TempFolder();
         Assert.Equal("Succeeded", Copy(MakeSet(src), output));
-        foreach (string f in new[] { "set.lvs", "L1/info.ini", "L1/v.avi", "L1/a.wav", "L1/s.avi", "L1/t.txt", "L1/o.txt", "L2/info.ini", "L2/v.avi", "L2/t.txt", "L2/o.txt" })
+        foreach (string f in new[] { "set.lvs", "L1/info.ini", "L1/v.avi", "L1/a.wav", "L1/s.avi", "L1/t.txt", "L1/o.txt", "L2/info.ini", "L2/v.avi", "L2/t.txt", "L2/o.txt", "f_info.ini", "f.avi", "f_t.txt", "f_o.txt" })
             Assert.True(File.Exists(Path.Combine(output, f)), f);
         Assert.Equal("L1\\a.wav", File.ReadAllText(Path.Combine(output, "L1/a.wav")));
     }
