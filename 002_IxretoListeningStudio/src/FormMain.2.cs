@@ -198,6 +198,9 @@ namespace Ixreto.ListeningStudio
 		{
 			Module1.UnhookWindowsHookEx(Module1.jq);
 			Module1.UnhookWindowsHookEx(Module1.jm);
+			// Disposed here, not by a finalizer after the main form has gone.
+			shortcutsDlg_.Dispose();
+			dlgOptions_.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -291,6 +294,7 @@ namespace Ixreto.ListeningStudio
 		private void winCpToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			ShowOrHideDock(CaptionForm.GUID);        
+			captionHiding_ = dockMain.GetFormInfo(CaptionForm.GUID).IsAutoHideMode;
 		}
 
 		private void dockMain_FormClosed(object sender, FormEventArgs e)

@@ -46,6 +46,8 @@ namespace Ixreto.ListeningStudio
                     d.IsRepeat ? (d.RepeatCount < 0 ? "∞" : d.RepeatCount.ToString()) : "-",
                     d.IsSoundOnly ? "o" : "-", d.PlaybackRate + "%", d.IsUseSmallVideo ? "o" : "-" }));
             }
+            if (currentPlaying_ != null)
+                playlistList_.Items[lastPlayListSelectedIndex_].Font = new System.Drawing.Font(playlistList_.Font, System.Drawing.FontStyle.Bold);
         }
 
         /// <summary>Starts the playlist item at index; past the last one, playback stops.</summary>
@@ -162,7 +164,7 @@ namespace Ixreto.ListeningStudio
             {
                 if (pi.Lines[i].Start <= pos && pos < pi.Lines[i].End)
                 {
-                    if (i != pi.RepeatLine)
+                    if (i != pi.RepeatLine && i != pi.AnsweredLine)
                     {
                         pi.RepeatLine = i;
                         ShowLine(i);

@@ -103,13 +103,21 @@ namespace Ixreto.ListeningStudio
             videosList_.ContextMenuStrip = CtxtMenuVideoSet;
             subsList_.ContextMenuStrip = CtxtMenuSubTitles;
             captionForm_.textMain.ContextMenuStrip = CtxtMenuLine;
+            // Mono's TextBox shows its own menu instead, and none without it: the right button's release opens the Caption menu.
+            captionForm_.textMain.ContextMenu = null;
+            captionForm_.textMain.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) CtxtMenuLine.Show(captionForm_.textMain, e.Location); };
             videosList_.ItemActivate += videosList_ItemActivate;
             subsList_.ItemActivate += subsList_ItemActivate;
             screenForm_.textBoxAnswer.KeyDown += textBoxAnswer_KeyDown;
             screenForm_.panelMain.Resize += panelMain_Resize;
             screenForm_.panelMain.DoubleClick += panelMain_DoubleClick;
             screenForm_.panelMain.ContextMenuStrip = CtxtMenuScreen;
-            screenForm_.toolStripSplitButtonRepeatCount.DropDown = CtxtMenuRepeatCount;
+            // The toolbar gets its own copy: a drop-down closes the menus of the one owner it has.
+            ContextMenuStrip toolbarRepeatCount = new ContextMenuStrip();
+            foreach (ToolStripItem tsmi0 in repeatCountToolStripMenuItem.DropDownItems)
+                toolbarRepeatCount.Items.Add(tsmi0.clone());
+            toolbarRepeatCount.Opening += ctxtMenuRepeatCount_Opening;
+            screenForm_.toolStripSplitButtonRepeatCount.DropDown = toolbarRepeatCount;
             screenForm_.toolStripButtonPlay.Click += playandpauseToolStripMenuItem_Click;
             screenForm_.toolStripButtonStop.Click += stopToolStripMenuItem_Click;
             screenForm_.toolStripButtonRepeat.Click += repeatToolStripMenuItem_Click;
@@ -121,10 +129,7 @@ namespace Ixreto.ListeningStudio
             shortcutsDlg_.LoadIni(SECTION_SHORTCUTS, ini);
             if (parser_["safe"] == null)
                 dockSerializer.Load();
-            Profile.GetInt(SECTION_SETTINGS, "CaptionHiding", 0, out value, ini);
-            captionHiding_ = value != 0;
-            if (captionHiding_)
-                HideDockWindow(CaptionForm.GUID);
+            captionHiding_ = dockMain.GetFormInfo(CaptionForm.GUID).IsAutoHideMode;
         }
 
         private bool LoadBool(string key, bool defaultValue)
@@ -166,7 +171,6 @@ namespace Ixreto.ListeningStudio
         private bool SaveInis(HashIni hashIni)
         {
             Profile.WriteString(SECTION_SETTINGS, KEY_CULTURE, Culture, hashIni);
-            Profile.WriteInt(SECTION_SETTINGS, "CaptionHiding", captionHiding_ ? 1 : 0, hashIni);
             return Profile.WriteAll(GetSaveIniFilename(), hashIni);
         }
 

@@ -38,12 +38,13 @@ namespace Ixreto.ListeningStudio
             return sb.ToString();
         }
 
-        /// <summary>The words of a text in lower case, one space apart: case and punctuation don't count.</summary>
+        /// <summary>The words of a text in lower case, one space apart: case and punctuation don't count, an apostrophe is dropped.</summary>
         internal static string NormalizeAnswer(string text)
         {
             StringBuilder sb = new StringBuilder();
             foreach (char c in text.ToLower())
-                sb.Append(Module1.IsNotLetterOrDigit(c) ? ' ' : c);
+                if (c != '\'')
+                    sb.Append(Module1.IsNotLetterOrDigit(c) ? ' ' : c);
             return string.Join(" ", sb.ToString().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
@@ -114,6 +115,7 @@ namespace Ixreto.ListeningStudio
                 GetCaptionForm().textMain.Text = captionText_ = lp.Text;
                 screenForm_.textBoxAnswer.Text = string.Empty;
                 pi.RepeatLine = -1;
+                pi.AnsweredLine = lp.Index;
             }
             else
                 Module1.SeekMilliseconds(lp.Start);

@@ -212,7 +212,7 @@ namespace Ixreto.ListeningStudio
 
         private void vsGotoURLtoolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (SelectedVideo == null)
+            if (SelectedVideo == null || string.IsNullOrEmpty(SelectedVideo.URL))
                 return;
             OpenWithShell(SelectedVideo.URL);
         }

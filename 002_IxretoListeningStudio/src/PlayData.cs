@@ -85,6 +85,8 @@ namespace Ixreto.ListeningStudio
         /// <summary>The line being repeated and how often it has played.</summary>
         internal int RepeatLine = -1;
         internal int RepeatDone;
+        /// <summary>The line of a listening test answered last; it is not asked again while it plays on.</summary>
+        internal int AnsweredLine = -1;
 
         internal PlayingInfo(PlayListData item, int playID)
         {

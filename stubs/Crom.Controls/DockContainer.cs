@@ -10,7 +10,7 @@ namespace Crom.Controls.Docking
     /// Each added form sits in a pane with a caption strip (title and a close button). Edge panes
     /// are laid out in the order added, each later one inside the earlier ones, each with a splitter
     /// on its inner side; Fill panes take what is left. The pane whose form last got the focus (or
-    /// whose caption was clicked) is the selected one.
+    /// in which the mouse was pressed) is the selected one.
     /// </summary>
     public class DockContainer : UserControl
     {
@@ -86,8 +86,10 @@ namespace Crom.Controls.Docking
             caption.MouseUp += captionUp;
             text.MouseUp += captionUp;
             close.MouseUp += captionUp;
-            // The pane's Enter, not the form's: Mono raises none on a form that is not top-level.
+            // The pane's Enter, not the form's: Mono raises none on a form that is not top-level,
+            // and this one unreliably, so a press anywhere in the pane selects it too.
             pane.Enter += (s, e) => SelectPane(info);
+            SelectOnMouseDown(form, info);
             form.MouseUp += Form_MouseUp;
             form.TextChanged += Form_TextChanged;
 
@@ -105,6 +107,14 @@ namespace Crom.Controls.Docking
             info.Pane.Visible = !autoHide;
             if (info.Splitter != null)
                 info.Splitter.Visible = !autoHide;
+        }
+
+        void SelectOnMouseDown(Control control, DockableFormInfo info)
+        {
+            control.MouseDown += (s, e) => SelectPane(info);
+            control.ControlAdded += (s, e) => SelectOnMouseDown(e.Control, info);
+            foreach (Control child in control.Controls)
+                SelectOnMouseDown(child, info);
         }
 
         void Form_MouseUp(object sender, MouseEventArgs e)

@@ -63,7 +63,7 @@ public class StartupTests
         F<ListView>(form, "videosList_").Columns[0].Width = 222;
         Menu(form, "statusBarToolStripMenuItem_Click");
         Menu(form, "winStToolStripMenuItem_Click");
-        Menu(form, "viewcaptionToolStripMenuItem_Click");
+        Menu(form, "winCpToolStripMenuItem_Click");
         LsApp.Close(form);
         Assert.Equal(new[] { "21", "-1", "0" }, new[] { "LineFontSize", "RepeatCount", "StatusBar" }.Select(k => Saved(folder, FormMain.SECTION_SETTINGS, k)));
 

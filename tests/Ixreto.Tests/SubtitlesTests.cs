@@ -78,6 +78,9 @@ public class SubtitlesTests
     [Fact]
     public void FillBlankTestChecksTheAnswer()
     {
+        string lvs = LsApp.MakeSet();
+        string original = Path.Combine(Path.GetDirectoryName(lvs), "L1", "o.txt");
+        File.WriteAllText(original, File.ReadAllText(original).Replace("dog ran", "dog's run"));
         PlaybackTests.Play(new[] { 0 }, form =>
         {
             PlayToLineEnd(form, 900);
@@ -87,14 +90,26 @@ public class SubtitlesTests
             Assert.InRange(Ms(), 0, 200);
             Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
             Assert.Equal("The ___ ___ __ the ___.", Caption(form));
-            PlayToLineEnd(form, 900);
+
+            // Right while the line plays again: it is shown and not asked again at its end.
+            form.OnPositionTimer();
             Answer(form).Text = "THE cat sat,  on the mat";
             Assert.True(form.CheckAnswer());
             Assert.Equal("The cat sat on the mat.", Caption(form));
             Assert.Equal("The cat sat on the mat.", Subs(form).Items[0].SubItems[2].Text);
-            Assert.Equal("And the ___ ___ ____!", Subs(form).Items[1].SubItems[2].Text);
+            Assert.Equal("And the ___'_ ___ ____!", Subs(form).Items[1].SubItems[2].Text);
+            Module1.SeekMilliseconds(500);
+            form.OnPositionTimer();
+            Module1.SeekMilliseconds(950);
+            form.OnPositionTimer();
             Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
-        }, null, FillBlank);
+
+            // An apostrophe left out is no mistake.
+            Module1.SeekMilliseconds(1000);
+            PlayToLineEnd(form, 1900);
+            Answer(form).Text = "and the dogs run away";
+            Assert.True(form.CheckAnswer());
+        }, lvs, FillBlank);
     }
 
     [Theory]
