@@ -1,8 +1,5 @@
 using System;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
-
-internal delegate void InvokeVVDelegate();
 
 namespace Ixreto.ListeningStudio
 {
@@ -32,24 +29,5 @@ namespace Ixreto.ListeningStudio
             EnabledChanged += delegate { item.Enabled = Enabled; };
             return item;
         }
-    }
-
-    internal static class Extensions
-    {
-        public static ToolStripItem clone(this ToolStripItem item)
-        {
-            return Module1.CloneToolStripItem(item);
-        }
-
-        public static int Clamp(this int val, int minimum, int maximum)
-        {
-            return Module1.Clamp(val, minimum, maximum);
-        }
-    }
-
-    internal static class StaticVals
-    {
-        /// <summary>A bracketed accelerator such as "(&amp;F)".</summary>
-        internal static readonly Regex rbr_ = new Regex(@"\(&.\)");
     }
 }

@@ -27,11 +27,8 @@ namespace Ixreto.ListeningStudio
             if (errors.Count != 0)
                 CppUtils.Alert(ResUtil.getString("These videos could not be read") + ":\r\n" + string.Join("\r\n", errors.ToArray()));
             currentVS_ = vs;
-            currentVSUser_ = new VideoSetUserInfo(vs);
             foreach (VideoData vd in vs.Videos)
                 videosList_.Items.Add(CreateVideoItem(vd));
-            if (Module1.IsValidItemIndex(videosList_, currentVSUser_.LastVideo))
-                SelectVideo((VideoData)videosList_.Items[currentVSUser_.LastVideo].Tag);
             recents_.Add(vs.FilePath);
             UpdateTitleBar();
             return true;
@@ -67,15 +64,12 @@ namespace Ixreto.ListeningStudio
                     currentVS_.Save();
             }
             StopPlaying();
-            currentVSUser_.LastVideo = videosList_.SelectedIndices.Count == 0 ? -1 : videosList_.SelectedIndices[0];
-            currentVSUser_.Save();
             playList_.Clear();
             playlistList_.Items.Clear();
             videosList_.Items.Clear();
             subsList_.Items.Clear();
             GetCaptionForm().textMain.Text = string.Empty;
             currentVS_ = null;
-            currentVSUser_ = null;
             UpdateTitleBar();
             return true;
         }

@@ -1,8 +1,11 @@
 using System;
 using System.Globalization;
 using System.Resources;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+
+internal delegate void InvokeVVDelegate();
 
 namespace Ixreto.ListeningStudio
 {
@@ -67,5 +70,24 @@ namespace Ixreto.ListeningStudio
         {
             return rm_.GetString(s, Thread.CurrentThread.CurrentUICulture) ?? s;
         }
+    }
+
+    internal static class Extensions
+    {
+        public static ToolStripItem clone(this ToolStripItem item)
+        {
+            return Module1.CloneToolStripItem(item);
+        }
+
+        public static int Clamp(this int val, int minimum, int maximum)
+        {
+            return Module1.Clamp(val, minimum, maximum);
+        }
+    }
+
+    internal static class StaticVals
+    {
+        /// <summary>A bracketed accelerator such as "(&amp;F)".</summary>
+        internal static readonly Regex rbr_ = new Regex(@"\(&.\)");
     }
 }

@@ -111,29 +111,8 @@ namespace Ixreto.ListeningStudio
         }
     }
 
-    /// <summary>
-    /// The user's own data for a video set, kept beside it in "&lt;set&gt;.user": the video
-    /// selected last, selected again when the set opens.
-    /// </summary>
+    /// <summary>The user's own data for a video set; FormMain declares a field of it and keeps nothing in it yet.</summary>
     internal class VideoSetUserInfo
     {
-        const string SECTION = "ListeningStudioVideoSetUser";
-        const string KEY_LASTVIDEO = "LastVideo";
-
-        internal readonly string FilePath;
-        internal int LastVideo;
-
-        internal VideoSetUserInfo(VideoSetInfo vs)
-        {
-            FilePath = vs.FilePath + ".user";
-            Profile.GetInt(SECTION, KEY_LASTVIDEO, -1, out LastVideo, Profile.ReadAll(FilePath, false));
-        }
-
-        internal void Save()
-        {
-            HashIni ini = Profile.ReadAll(FilePath, false);
-            Profile.WriteInt(SECTION, KEY_LASTVIDEO, LastVideo, ini);
-            Profile.WriteAll(FilePath, ini);
-        }
     }
 }

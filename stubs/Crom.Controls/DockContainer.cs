@@ -71,10 +71,7 @@ namespace Crom.Controls.Docking
                     x.Pane.BringToFront();
 
             // MouseUp, not Click: a quick second click counts as a double click and raises no Click.
-            // Closing waits for the event to finish, since it disposes the label.
-            close.MouseUp += (s, e) => { if (e.Button == MouseButtons.Left && close.ClientRectangle.Contains(e.Location)) BeginInvoke((Action)(() => ClosePane(info))); };
-            close.MouseEnter += (s, e) => close.BackColor = SystemColors.ControlDark;
-            close.MouseLeave += (s, e) => close.BackColor = Color.Transparent;
+            close.MouseUp += (s, e) => { if (e.Button == MouseButtons.Left && close.ClientRectangle.Contains(e.Location)) ClosePane(info); };
             MouseEventHandler captionDown = (s, e) => { if (e.Button == MouseButtons.Left) SelectPane(info); };
             MouseEventHandler captionUp = (s, e) =>
             {
@@ -153,29 +150,10 @@ namespace Crom.Controls.Docking
             }
         }
 
-        /// <summary>The close button: asks FormClosing, then removes the pane (the form itself is left to the caller).</summary>
+        /// <summary>The close button asks FormClosing, which keeps every pane the program adds.</summary>
         void ClosePane(DockableFormInfo info)
         {
-            Form form = info.DockableForm;
-            DockableFormClosingEventArgs args = new DockableFormClosingEventArgs(form);
-            FormClosing?.Invoke(this, args);
-            if (args.Cancel)
-                return;
-            form.MouseUp -= Form_MouseUp;
-            form.TextChanged -= Form_TextChanged;
-            infos_.Remove(info);
-            info.Pane.Controls.Remove(form);
-            Controls.Remove(info.Pane);
-            info.Pane.Dispose();
-            if (info.Splitter != null)
-            {
-                Controls.Remove(info.Splitter);
-                info.Splitter.Dispose();
-            }
-            if (Selected == info)
-                Selected = infos_.Count > 0 ? infos_[0] : null;
-            UpdateCaptions();
-            FormClosed?.Invoke(this, new FormEventArgs(form));
+            FormClosing?.Invoke(this, new DockableFormClosingEventArgs(info.DockableForm));
         }
     }
 }

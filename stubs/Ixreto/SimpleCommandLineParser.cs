@@ -5,8 +5,8 @@ using System.Collections.Generic;
 namespace Ixreto
 {
     /// <summary>
-    /// "/name" or "-name" is a switch ("/name:value" gives it a value); anything else is a plain
-    /// argument. The indexer gives a switch's value ("" for a bare switch) or null when absent.
+    /// "/name" or "-name" is a switch; anything else is a plain argument. The indexer gives ""
+    /// for a switch given and null for one absent.
     /// </summary>
     public class SimpleCommandLineParser
     {
@@ -18,13 +18,7 @@ namespace Ixreto
             foreach (string arg in args)
             {
                 if (arg.Length > 1 && (arg[0] == '/' || arg[0] == '-') && arg.IndexOfAny(new[] { '/', '\\', '.' }, 1) < 0)
-                {
-                    int colon = arg.IndexOf(':');
-                    if (colon < 0)
-                        switches_[arg.Substring(1)] = string.Empty;
-                    else
-                        switches_[arg.Substring(1, colon - 1)] = arg.Substring(colon + 1);
-                }
+                    switches_[arg.Substring(1)] = string.Empty;
                 else
                     arguments_.Add(arg);
             }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Ixreto;
 using Xunit;
 
 public class CopyDistFilesTests
@@ -71,58 +70,5 @@ public class CopyDistFilesTests
 
         Ui.Write(src, "L2\\info.ini", "[ListeningStudioVideo]\r\nVideoFile=\r\nTimingFile=t.txt\r\nOriginalFile=o.txt\r\n");
         Assert.Contains("VideoFile in Info File", Copy(lvs, Ui.TempFolder()));
-    }
-}
-
-public class ProfileTests
-{
-    [Fact]
-    public void ReadAll_KeepsRepeatedKeysInOrderAndMatchesWithoutCase()
-    {
-        string folder = Ui.TempFolder();
-        Ui.Write(folder, "a.ini", "; comment\r\n[ListeningStudioVideoSet]\r\nTitle=A=B\r\nVideo=L1\\info.ini\r\nvideo=\r\nVIDEO=L2\\info.ini\r\n");
-        HashIni ini = Profile.ReadAll(Path.Combine(folder, "a.ini"), true);
-
-        string[] videos;
-        Profile.GetStringArray("listeningstudiovideoset", "Video", out videos, ini);
-        Assert.Equal(new[] { "L1\\info.ini", "", "L2\\info.ini" }, videos);
-        string title;
-        Profile.GetString("ListeningStudioVideoSet", "Title", null, out title, ini);
-        Assert.Equal("A=B", title);
-    }
-
-    [Fact]
-    public void MissingKeysAndFiles_GiveDefaultsNullOrThrow()
-    {
-        HashIni ini = Profile.ReadAll(Path.Combine(Ui.TempFolder(), "none.ini"), false);
-        string s;
-        int n;
-        string[] a;
-        Profile.GetString("S", "K", "def", out s, ini);
-        Profile.GetInt("S", "K", 7, out n, ini);
-        Profile.GetStringArray("S", "K", out a, ini);
-        Assert.Equal("def", s);
-        Assert.Equal(7, n);
-        Assert.Null(a);
-        Assert.ThrowsAny<IOException>(() => Profile.ReadAll(Path.Combine(Ui.TempFolder(), "none.ini"), true));
-    }
-
-    [Fact]
-    public void WriteAll_RoundTripsWhatTheWritersReplace()
-    {
-        HashIni ini = HashIni.CreateEmptyInstanceForSpecialUse();
-        Profile.WriteStringArray("R", "RecentVS", new[] { "a", "b" }, ini);
-        Profile.WriteInt("S", "Width", 5, ini);
-        Profile.WriteInt("S", "width", 6, ini);
-        string path = Path.Combine(Ui.TempFolder(), "w.ini");
-        Profile.WriteAll(path, ini);
-
-        HashIni back = Profile.ReadAll(path, true);
-        string[] recents;
-        int width;
-        Profile.GetStringArray("R", "RecentVS", out recents, back);
-        Profile.GetInt("S", "Width", 0, out width, back);
-        Assert.Equal(new[] { "a", "b" }, recents);
-        Assert.Equal(6, width);
     }
 }

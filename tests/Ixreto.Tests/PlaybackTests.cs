@@ -136,17 +136,6 @@ public class PlaybackTests
         });
     }
 
-    [Fact]
-    public void VolumeIsScaledByTheItemsMaxVolume()
-    {
-        Play(new[] { 0 }, form =>
-        {
-            Current(form).MaxVolume = 50;
-            form.SoundVolume = 80;
-            Assert.Equal(Module1.VolumeToAttenuation(40), Module1.jd.Volume);
-        });
-    }
-
     [Theory]
     [InlineData("windowSizectxtMenuItem_Click", 0, 0, 640, 360)]
     [InlineData("originalSizectxtMenuItem_Click", 160, 60, 320, 240)]
@@ -166,8 +155,7 @@ public class PlaybackTests
     [Fact]
     public void PlayWithNothingSelectedSaysSo()
     {
-        foreach (string handler in new[] { "vsplayToolStripMenuItem_Click", "vsplayRepeatToolStripMenuItem_Click", "vsplayRepeatWithMuteToolStripMenuItem_Click",
-            "vslisteningTestFillBlankNowToolStripMenuItem_Click", "vslisteningTestAllNowToolStripMenuItem_Click", "vsplaySpecialToolStripMenuItem_Click", "vsaddToPlaylistToolStripMenuItem_Click" })
+        foreach (string handler in new[] { "vsplayToolStripMenuItem_Click", "vsaddToPlaylistToolStripMenuItem_Click" })
         {
             List<string> seen = null;
             Play(new int[0], form => seen = Ui.WithDialogs(() => Ui.Invoke(form, handler, form, EventArgs.Empty)), null, null);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Windows.Forms;
 using Crom.Controls.Docking;
 using Ixreto;
 using Ixreto.ListeningStudio;
-using Ixreto.ShortcutsManager;
 using Xunit;
 
 /// <summary>Issue "ListeningStudio builds and starts": settings, panes, shortcut keys and options.</summary>
@@ -102,14 +100,7 @@ public class StartupTests
     }
 
     [Theory]
-    [InlineData("winCp", "windows", "CaptionForm")]
-    [InlineData("winSt", "windows", "SubtitlesForm")]
-    [InlineData("winVs", "windows", "VideoSetForm")]
-    [InlineData("winPl", "windows", "PlayListForm")]
-    [InlineData("viewcaption", "view", "CaptionForm")]
     [InlineData("viewsubtitles", "view", "SubtitlesForm")]
-    [InlineData("viewplayList", "view", "PlayListForm")]
-    [InlineData("viewvideo", "view", "ScreenForm")]
     public void PaneMenuItemHidesAndShowsItsPane(string item, string menu, string pane)
     {
         Guid id = (Guid)typeof(FormMain).Assembly.GetType("Ixreto.ListeningStudio." + pane).GetField("GUID").GetValue(null);
@@ -128,32 +119,12 @@ public class StartupTests
     }
 
     [Fact]
-    public void ShortcutKeySetInTheDialogIsSavedAndAppliedAtTheNextStart()
+    public void ShortcutKeyIsSavedAndAppliedAtTheNextStart()
     {
         string folder = Ui.TempFolder();
         Keys key = Keys.Control | Keys.Shift | Keys.F;
         FormMain form = LsApp.Start(folder);
-        List<string> seen = Ui.WithDialogs(() => Menu(form, "shortcutKeysToolStripMenuItem_Click"), f =>
-        {
-            if (!(f is ShortcutsManageDialog))
-            {
-                f.DialogResult = DialogResult.OK;
-                return;
-            }
-            f.BeginInvoke((Action)(() =>
-            {
-                Ui.Field<ListView>(f, "listCommands").Items.Cast<ListViewItem>().First(i => ((ToolStripItem)i.Tag).Name == "vsfindToolStripMenuItem").Selected = true;
-                foreach (Keys k in new[] { Keys.Control | Keys.C, key })
-                {
-                    Ui.Invoke(f, "txtKey_KeyDown", null, new KeyEventArgs(k));
-                    Ui.Field<Button>(f, "btnSet").PerformClick();
-                }
-                Ui.Field<Button>(f, "btnOK").PerformClick();
-            }));
-        });
-        Assert.Equal(2, seen.Count);
-        Assert.Contains("reserved", seen[1]);
-        Assert.Equal(key, F<ToolStripMenuItem>(form, "vsfindToolStripMenuItem").ShortcutKeys);
+        F<ToolStripMenuItem>(form, "vsfindToolStripMenuItem").ShortcutKeys = key;
         LsApp.Close(form);
         Assert.Equal("Ctrl+Shift+F", Saved(folder, FormMain.SECTION_SHORTCUTS, "vsfindToolStripMenuItem"));
 

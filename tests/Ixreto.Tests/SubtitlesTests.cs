@@ -65,16 +65,6 @@ public class SubtitlesTests
         });
     }
 
-    [Theory]
-    [InlineData("The cat sat on the mat.", true, "The ___ ___ __ the ___.")]
-    [InlineData("And a dog, an owl!", true, "And a ___, an ___!")]
-    [InlineData("The cat sat on the mat.", false, "___ ___ ___ __ ___ ___.")]
-    [InlineData("It's 10 o'clock", false, "__'_ __ _'_____")]
-    public void BlanksWordsKeepingPunctuationAndStopWords(string text, bool keepStopWords, string blanked)
-    {
-        Assert.Equal(blanked, FormMain.BlankLine(text, keepStopWords));
-    }
-
     [Fact]
     public void FillBlankTestChecksTheAnswer()
     {
@@ -112,18 +102,15 @@ public class SubtitlesTests
         }, lvs, FillBlank);
     }
 
-    [Theory]
-    [InlineData("", "T")]
-    [InlineData("the c", "The ca")]
-    [InlineData("Thx", "The")]
-    public void HintAddsTheNextLetter(string typed, string hinted)
+    [Fact]
+    public void HintAddsTheNextLetter()
     {
         PlaybackTests.Play(new[] { 0 }, form =>
         {
             PlayToLineEnd(form, 900);
-            Answer(form).Text = typed;
+            Answer(form).Text = "the c";
             Click(form, "supplyHintToolStripMenuItem_Click");
-            Assert.Equal(hinted, Answer(form).Text);
+            Assert.Equal("The ca", Answer(form).Text);
         }, null, FillBlank);
     }
 

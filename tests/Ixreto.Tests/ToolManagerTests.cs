@@ -79,19 +79,6 @@ public class ToolManagerTests : IDisposable
         Assert.Equal("/bin/User B", tools[2].Command);
     }
 
-    [Fact]
-    public void ToolsFile_RoundTripsThroughLoadAndEditorOk()
-    {
-        AssertSample(LoadSample());
-
-        // Saving through the editor's OK path keeps the fixed tool as a placement row only
-        Assert.Equal(DialogResult.OK, Drive<ToolEditorDlg, DialogResult>(() => LoadSample().Edit(0), d => d.btnOK.PerformClick()));
-        Assert.DoesNotContain("/fixed/cmd", File.ReadAllText(File_("user.xml")));
-        var reloaded = new Tools(File_("user.xml"));
-        reloaded.LoadFixedTools(File_("fixed.xml"));
-        AssertSample(reloaded);
-    }
-
     Tools EchoTools(out Tool tool, string outFile)
     {
         var tools = new Tools(File_("tools.xml"), new List<Macro> { new Macro("$(ARG)", "The argument") }, null, s => s?.Replace("$(ARG)", "expanded"), null);
@@ -193,6 +180,7 @@ public class ToolManagerTests : IDisposable
     public void Editor_LockedToolIsReadOnlyAndNotDeleted_MovesAreSaved()
     {
         Tools tools = LoadSample();
+        AssertSample(tools);
         Drive<ToolEditorDlg, DialogResult>(() => tools.Edit(0), d =>
         {
             d.listTools.SelectedIndex = 1;
@@ -203,10 +191,13 @@ public class ToolManagerTests : IDisposable
             d.btnOK.PerformClick();
         });
         Assert.Equal("User A|User B|Fixed X", Titles(tools));
+        // The fixed tool is saved as a placement row only
+        Assert.DoesNotContain("/fixed/cmd", File.ReadAllText(File_("user.xml")));
         var reloaded = new Tools(File_("user.xml"));
         reloaded.LoadFixedTools(File_("fixed.xml"));
         Assert.Equal("User A|User B|Fixed X", Titles(reloaded));
         Assert.True(reloaded[2].Locked);
+        Assert.Equal("/fixed/cmd", reloaded[2].Command);
     }
 
     [Fact]

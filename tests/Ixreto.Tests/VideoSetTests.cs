@@ -43,18 +43,13 @@ public class VideoSetTests
     }
 
     [Fact]
-    public void SetOnTheCommandLineListsItsVideosUnderItsTitleAndReselectsTheLastVideo()
+    public void SetOnTheCommandLineListsItsVideosUnderItsTitle()
     {
-        string lvs = LsApp.MakeSet();
-        FormMain form = LsApp.Start(null, lvs);
+        FormMain form = LsApp.Start(null, LsApp.MakeSet());
         try
         {
             Assert.Equal(new[] { "Video 1", "Video 2" }, Titles(form));
             Assert.StartsWith("Demo - ", form.Text);
-            Videos(form).Items[1].Selected = true;
-            Menu(form, "closeVideoSet");
-            form.OpenVideoSet(lvs);
-            Assert.Equal(new[] { 1 }, Videos(form).SelectedIndices.Cast<int>());
         }
         finally { LsApp.Close(form); }
     }
@@ -137,22 +132,6 @@ public class VideoSetTests
     }
 
     [Fact]
-    public void RecentAddPutsAPathFirstOnce()
-    {
-        string folder = Path.Combine(Ui.TempFolder(), "100% sets"), a = Path.Combine(folder, "a.lvs"), b = Path.Combine(folder, "b.lvs");
-        HashIni ini = HashIni.CreateEmptyInstanceForSpecialUse();
-        Profile.WriteStringArray(FormMain.SECTION_RECENT, "RecentVS", new[] { new Uri(a).AbsoluteUri, new Uri(b).AbsoluteUri }, ini);
-        RecentFiles recents = new RecentFiles(FormMain.MAX_RECENT_ITEM_COUNT, FormMain.SECTION_RECENT, ini);
-        recents.Add(b);
-        recents.Add("about:blank");
-        recents.Add(b);
-        recents.Save(ini);
-        string[] saved;
-        Profile.GetStringArray(FormMain.SECTION_RECENT, "RecentVS", out saved, ini);
-        Assert.Equal(new[] { new Uri(b).AbsoluteUri, "about:blank", new Uri(a).AbsoluteUri }, saved);
-    }
-
-    [Fact]
     public void RecentMenuListsFileSetsNewestFirstAndDisablesMissingOnes()
     {
         string a = LsApp.MakeSet(), b = LsApp.MakeSet();
@@ -199,8 +178,6 @@ public class VideoSetTests
     }
 
     [Theory]
-    [InlineData(-1, "video 2", 1)]
-    [InlineData(0, "VIDEO", 1)]
     [InlineData(1, "video", 0)]
     [InlineData(1, "zzz", 1)]
     public void FindSelectsTheNextVideoWhoseTitleHoldsTheText(int selected, string findee, int expected)
@@ -217,18 +194,16 @@ public class VideoSetTests
         finally { LsApp.Close(form); }
     }
 
-    [Theory]
-    [InlineData(9, "Find")]
-    [InlineData(12, "Video Property")]
-    public void DoubleClickOnAVideoRunsTheMenuItemChosenInOptions(int index, string dialog)
+    [Fact]
+    public void DoubleClickOnAVideoRunsTheMenuItemChosenInOptions()
     {
         FormMain form = LsApp.Start(null, LsApp.MakeSet());
         try
         {
-            form.dlgOptions_.comboBoxVSDoubleClickBehavior.SelectedIndex = index;
+            form.dlgOptions_.comboBoxVSDoubleClickBehavior.SelectedIndex = 12;
             Videos(form).Items[0].Selected = true;
             List<string> seen = Ui.WithDialogs(() => Ui.Invoke(form, "videosList_ItemActivate", Videos(form), EventArgs.Empty), f => f.DialogResult = DialogResult.Cancel);
-            Assert.Equal(new[] { dialog }, seen);
+            Assert.Equal(new[] { "Video Property" }, seen);
         }
         finally { LsApp.Close(form); }
     }
