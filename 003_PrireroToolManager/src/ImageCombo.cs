@@ -78,6 +78,7 @@ namespace Prirero.ToolManager
             if (ea.Index != -1)
             {
                 ImageComboItem ici = (ImageComboItem)this.Items[ea.Index];
+                System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(ea.ForeColor);
 
                 if (ici.ImageIndex != -1)
                 {
@@ -86,15 +87,16 @@ namespace Prirero.ToolManager
                     // of over it.
                     ea.Graphics.DrawString(ici.Text,
                         ea.Font,
-                        new System.Drawing.SolidBrush(ea.ForeColor),
+                        brush,
                         ea.Bounds.Left + _imageList.ImageSize.Width,
                         ea.Bounds.Top);
                 }
                 else
                     ea.Graphics.DrawString(ici.Text,
                     ea.Font,
-                    new System.Drawing.SolidBrush(ea.ForeColor),
+                    brush,
                     ea.Bounds.Left, ea.Bounds.Top);
+                brush.Dispose();
             }
 
             base.OnDrawItem(ea);

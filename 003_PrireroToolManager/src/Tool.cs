@@ -86,10 +86,12 @@ namespace Prirero.ToolManager
                 {
                     // The entered arguments are expanded in the next step just like stored ones.
                     args = dlgPrompt.Arguments;
+                    dlgPrompt.Dispose();
                 }
                 else
                 {
                     // Cancel was pressed so stop executing
+                    dlgPrompt.Dispose();
                     return;
                 }
             }
@@ -120,6 +122,7 @@ namespace Prirero.ToolManager
                 // Any exception from starting is dropped, so the caller never learns whether the
                 // tool ran.
                 myProc.Start();
+                myProc.Dispose();
             }
             catch (Exception)
             {

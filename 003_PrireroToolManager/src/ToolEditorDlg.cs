@@ -48,7 +48,6 @@ namespace Prirero.ToolManager
 			}
 			chkToolbar.Visible = HasFlag(Tools.EditFlags.ShowToolBarButton);
 
-			// The indexer is used rather than foreach, whose cursor is shared by the collection
 			for (Int32 i = 0; i < tools.Count; ++i)
 			{
 				listTools.Items.Add(new Tool(tools[i]));

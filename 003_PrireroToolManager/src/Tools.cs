@@ -49,14 +49,13 @@ namespace Prirero.ToolManager
 			_directoryMacroList		= dirMacros;
 			_isAutoExecutableImageList	= isAutoExecutableImageList;
 
-			// Without automatic images the supplied image list is ignored and the default empty
-			// list is kept.
+			// A null image list keeps the default empty list.
+			if (imgList != null)
+			{
+				_imageList		= imgList;
+			}
 			if (_isAutoExecutableImageList == true)
 			{
-				if (imgList != null)
-				{
-					_imageList		= imgList;
-				}
 				ExpandExecutableImages();
 			}
 		}
@@ -126,14 +125,14 @@ namespace Prirero.ToolManager
 
 			foreach(Tool tool in _toolList)
 			{
-				// A tool whose command cannot be resolved to a file keeps its previous ImageIndex,
-				// which may now point at a different icon or past the end of the list.
+				// A tool whose command cannot be resolved to a file gets no image.
 				try
                 {
 					Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(tool.Command);
 					if (icon != null)
 					{
                         _imageList.Images.Add(icon.ToBitmap());
+						icon.Dispose();
 						tool.ImageIndex = _imageList.Images.Count - 1;
 					}
 					else
@@ -143,7 +142,7 @@ namespace Prirero.ToolManager
 				}
 				catch
 				{
-					
+					tool.ImageIndex = -1;
 				}
 			}
 		}
@@ -163,6 +162,7 @@ namespace Prirero.ToolManager
 		{
 			ToolEditorDlg dlg = new ToolEditorDlg(this, flags, _imageList, callback);
 			DialogResult result = dlg.ShowDialog();
+			dlg.Dispose();
 			if (result == DialogResult.OK)
 			{
 				SaveTools(_mStrFile);
@@ -296,7 +296,7 @@ namespace Prirero.ToolManager
 			}
 
             String strDir = Path.GetDirectoryName(strFile);
-            if (!Directory.Exists(strDir))
+            if (!String.IsNullOrEmpty(strDir) && !Directory.Exists(strDir))
                 Directory.CreateDirectory(strDir);
 
 			toolInfo.WriteXml(strFile,  XmlWriteMode.IgnoreSchema);
@@ -320,9 +320,12 @@ namespace Prirero.ToolManager
 				}
 			}
 
-			// Stored per parent so RemoveToolMenu can strip exactly these items later; a null
-			// parent is recorded with a count of zero.
-			_htTools[parentMenu] = new MenuInfo(nMenuIndex, nCount);
+			// Stored per parent so RemoveToolMenu can strip exactly these items later; nothing is
+			// recorded for a null parent.
+			if (parentMenu != null)
+			{
+				_htTools[parentMenu] = new MenuInfo(nMenuIndex, nCount);
+			}
 		}
 
 		protected ToolStripMenuItem CreateMenuItem(Tool tool)
@@ -348,7 +351,7 @@ namespace Prirero.ToolManager
 		public void RemoveToolMenu(ToolStripDropDownItem parentMenu)
 		{
 			// Remove the tool menus
-			MenuInfo menuInfo = _htTools[parentMenu] as MenuInfo;
+			MenuInfo menuInfo = parentMenu == null ? null : _htTools[parentMenu] as MenuInfo;
 			if (menuInfo != null)
 			{
 				// Each removal shifts the next tool item down to the same offset, so removing at
@@ -395,7 +398,10 @@ namespace Prirero.ToolManager
 				}
 			}
 
-			_htTools[toolBar] = new MenuInfo(nIndex, nCount);
+			if (toolBar != null)
+			{
+				_htTools[toolBar] = new MenuInfo(nIndex, nCount);
+			}
 		}
 
 		protected ToolStripButton CreateToolBarButton(Tool tool, ToolStripItemDisplayStyle style)
@@ -428,7 +434,7 @@ namespace Prirero.ToolManager
 		public void RemoveToolBar(ToolStrip toolBar)
 		{
 			// Remove the tool menus
-			MenuInfo menuInfo = _htTools[toolBar] as MenuInfo;
+			MenuInfo menuInfo = toolBar == null ? null : _htTools[toolBar] as MenuInfo;
 			if (menuInfo != null)
 			{
 				for(Int32 i = menuInfo._toolCount; i > 0; --i)
@@ -492,16 +498,14 @@ namespace Prirero.ToolManager
 
 		// IEnumerable
 
-		// Used to supply the default form IEnumerator interface
+		// Used to supply the default form IEnumerator interface; each foreach gets a cursor of its own
 		public IEnumerator GetEnumerator()
 		{
-			return (IEnumerator)this;
+			return _toolList.GetEnumerator();
 		}
 
 		/// <summary>
-		/// The enumerator is the collection itself, so nested or concurrent foreach loops share one
-		/// cursor; a loop that exits early leaves _nCurrent mid-list and the next foreach resumes
-		/// from there.
+		/// The collection's own cursor, for callers that use it as an IEnumerator directly.
 		/// </summary>
 		public Boolean MoveNext()
 		{
@@ -512,8 +516,8 @@ namespace Prirero.ToolManager
 			}
 			else
 			{
-				// Reaching the end resets the cursor so the following foreach starts from the
-				// first tool again.
+				// Reaching the end resets the cursor so the next pass starts from the first tool
+				// again.
 				Reset();	
 			}
 			return false;

@@ -121,8 +121,10 @@ public class ToolManagerTests : IDisposable
     [Fact]
     public void Menu_And_ToolBar_BuildAndRemove()
     {
-        var tools = new Tools(File_("none.xml"));
-        tools.CreateTool("One", "/bin/true", "", "", false, -1, true, null);
+        var images = new ImageList();
+        images.Images.Add(new System.Drawing.Bitmap(16, 16));
+        var tools = new Tools(File_("none.xml"), null, null, null, images);
+        tools.CreateTool("One", "/bin/true", "", "", false, 0, true, null);
         tools.CreateTool("Save && E&xit", "/bin/true", "", "", false, -1, false, null);
 
         var parent = new ToolStripMenuItem("Tools");
@@ -131,6 +133,7 @@ public class ToolManagerTests : IDisposable
         tools.BuildToolMenu(parent, 0);
         Assert.Equal("One|Save && E&xit|Customize|Options", string.Join("|", parent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
         Assert.Same(tools[1], parent.DropDownItems[1].Tag);
+        Assert.NotNull(parent.DropDownItems[0].Image);
         tools.RemoveToolMenu(parent);
         Assert.Equal("Customize|Options", string.Join("|", parent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
 
@@ -174,6 +177,17 @@ public class ToolManagerTests : IDisposable
         Assert.Equal(DialogResult.Cancel, result);
         Assert.Equal("Added", Titles(saved));
         Assert.Equal(written, File.GetLastWriteTimeUtc(File_("tools.xml")));
+
+        // A file named without a folder is saved in the current folder
+        string current = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = _dir;
+        try
+        {
+            var bare = new Tools("bare.xml");
+            Drive<ToolEditorDlg, DialogResult>(() => bare.Edit(0), d => { d.btnAdd.PerformClick(); d.btnOK.PerformClick(); });
+        }
+        finally { Environment.CurrentDirectory = current; }
+        Assert.Equal("New Tool", Titles(new Tools(File_("bare.xml"))));
     }
 
     [Fact]
