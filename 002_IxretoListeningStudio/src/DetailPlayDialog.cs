@@ -143,6 +143,7 @@ namespace Ixreto.ListeningStudio
             this.rdNormal.Checked = dpi.Mode == PlayMode.Normal;
             this.rdFillBlank.Checked = dpi.Mode == PlayMode.FillBlack;
             this.chkRepeatPlay.Checked = dpi.IsRepeat;
+            this.chkWithMute.Checked = dpi.IsRepeatWithMute;
             this.chkUseSmallVideo.Checked = dpi.IsUseSmallVideo;
             this.chkSoundOnly.Checked = dpi.IsSoundOnly;
             this.UdPlaybackRate = dpi.PlaybackRate;

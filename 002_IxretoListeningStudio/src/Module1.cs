@@ -201,8 +201,8 @@ internal partial class Module1
     internal static extern void abort();
 
     /// <summary>
-    /// Returns 1 when hChild is hParent's child, directly or through one of its own parents, and 0
-    /// otherwise. The walk up the tree goes through GetParent until it reaches null.
+    /// Returns 1 when hChild is hParent itself or hParent's child, directly or through one of its own
+    /// parents, and 0 otherwise. The walk up the tree goes through GetParent until it reaches null.
     /// </summary>
     internal unsafe static int IsSameOrChildWindow(HWND__* hParent, HWND__* hChild)
     {
@@ -214,7 +214,7 @@ internal partial class Module1
         {
             return 0;
         }
-        if (hParent == null)
+        if (hParent == hChild)
         {
             return 1;
         }
@@ -900,7 +900,8 @@ internal partial class Module1
                 string path = Path.Combine(fullpath, imagefile) + text;
                 if (File.Exists(path))
                 {
-                    item.Image = new Bitmap(new Bitmap(path), new Size(16, 16));
+                    using (Bitmap image = new Bitmap(path))
+                        item.Image = new Bitmap(image, new Size(16, 16));
                     return;
                 }
             }
@@ -928,7 +929,8 @@ internal partial class Module1
                 string path = Path.Combine(fullpath, imagefile) + text;
                 if (File.Exists(path))
                 {
-                    il.Images.Add(new Bitmap(new Bitmap(path), new Size(imagesize, imagesize)));
+                    using (Bitmap image = new Bitmap(path))
+                        il.Images.Add(new Bitmap(image, new Size(imagesize, imagesize)));
                     return;
                 }
             }

@@ -169,6 +169,8 @@ public class PlaybackTests
         Play(new[] { 0, 1 }, form =>
         {
             Playlist(form).Items[0].Selected = true;
+            DetailPlayInfo detail = Ui.Field<List<PlayListData>>(form, "playList_")[0].Detail;
+            detail.IsRepeat = detail.IsRepeatWithMute = true;
             Ui.WithDialogs(() => Ui.Invoke(form, "playlistplayPropertyToolStripMenuItem_Click", form, EventArgs.Empty), d =>
             {
                 Ui.Field<NumericUpDown>(d, "udPlaybackRate").Value = 150;
@@ -176,6 +178,7 @@ public class PlaybackTests
             });
             Assert.Equal(new[] { "150%", "100%" }, new[] { Playlist(form).Items[0].SubItems[5].Text, Playlist(form).Items[1].SubItems[5].Text });
             Assert.Equal(150, Ui.Field<List<PlayListData>>(form, "playList_")[0].Detail.PlaybackRate);
+            Assert.True(Ui.Field<List<PlayListData>>(form, "playList_")[0].Detail.IsRepeatWithMute);
             Assert.Equal(1.5, Module1.jd.Rate);
         });
     }
