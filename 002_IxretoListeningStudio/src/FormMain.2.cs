@@ -35,7 +35,6 @@ namespace Ixreto.ListeningStudio
                 return;
             }
             theHwnd_ = IntPtr.Zero;
-            Module1.rx();
             PlayingInfo playingInfo = currentPlaying_;
             if (playingInfo != null)
             {
@@ -52,7 +51,7 @@ namespace Ixreto.ListeningStudio
                     }
                 }
             }
-            Module1.sh(false);
+            Module1.EnablePositionTimer(false);
             // The existing ini is read first and then updated in place, so any key that is not
             // written below (for example a sound left unselected) keeps its earlier value.
             HashIni hashIni = Profile.ReadAll(this.GetSaveIniFilename(), false);
@@ -196,8 +195,8 @@ namespace Ixreto.ListeningStudio
 
 		private unsafe void FormMain_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			Module1.UnhookWindowsHookEx(Module1.jq);
-			Module1.UnhookWindowsHookEx(Module1.jm);
+			Module1.UnhookWindowsHookEx(Module1.otherHook_);
+			Module1.UnhookWindowsHookEx(Module1.callWndRetHook_);
 			// Disposed here, not by a finalizer after the main form has gone.
 			shortcutsDlg_.Dispose();
 			dlgOptions_.Dispose();
@@ -287,7 +286,7 @@ namespace Ixreto.ListeningStudio
 		}
 		private void windowsToolStripMenuItem_DropDownClosed(object sender, System.EventArgs e)
 		{
-			Module1.tu(this.windowsToolStripMenuItem,true);
+			Module1.SetMenuItemsEnabled(this.windowsToolStripMenuItem,true);
 			GC.KeepAlive(this);
 		}
 
@@ -309,7 +308,7 @@ namespace Ixreto.ListeningStudio
 			IntPtr panelHandle = this.screenForm_.panelMain.Handle;
 			unsafe
 			{
-				Module1.rh((HWND__*)panelHandle.ToPointer(), this.VideoSP);
+				Module1.LayoutVideo((HWND__*)panelHandle.ToPointer(), this.VideoSP);
 			}
 			GC.KeepAlive(this);
 		}
@@ -320,7 +319,7 @@ namespace Ixreto.ListeningStudio
 			IntPtr panelHandle = this.screenForm_.panelMain.Handle;
 			unsafe
 			{
-				Module1.rh((HWND__*)panelHandle.ToPointer(), this.VideoSP);
+				Module1.LayoutVideo((HWND__*)panelHandle.ToPointer(), this.VideoSP);
 			}
 			GC.KeepAlive(this);
 		}
@@ -331,7 +330,7 @@ namespace Ixreto.ListeningStudio
 			IntPtr panelHandle = this.screenForm_.panelMain.Handle;
 			unsafe
 			{
-				Module1.rh((HWND__*)panelHandle.ToPointer(), this.VideoSP);
+				Module1.LayoutVideo((HWND__*)panelHandle.ToPointer(), this.VideoSP);
 			}
 			GC.KeepAlive(this);
 		}
@@ -342,10 +341,10 @@ namespace Ixreto.ListeningStudio
 			{
 				// Playback is paused only if it was playing, and disposing TempPause at the end of
 				// the using block ends the pause.
-				using (TempPause tempPause = new TempPause(Module1.sd() == MEDIA_APP_STATE.MAS_PLAYING))
+				using (TempPause tempPause = new TempPause(Module1.GetMediaState() == MEDIA_APP_STATE.MAS_PLAYING))
 				{
 					// When the image cannot be taken, the user is alerted and nothing is copied.
-					bool flag = Module1.se() != 0;
+					bool flag = Module1.CanCopyImage() != 0;
 					if (!flag)
 					{
 						CppUtils.Alert(ResUtil.getString("Could not take the image"));
@@ -357,7 +356,7 @@ namespace Ixreto.ListeningStudio
 						{
 							using (WaitCursor waitCursor = new WaitCursor())
 							{
-								Module1.sf();
+								Module1.CopyImageToClipboard();
 							}
 							GC.KeepAlive(this);
 						}
@@ -407,7 +406,7 @@ namespace Ixreto.ListeningStudio
 			di = this.dockMain.GetFormInfo(ScreenForm.GUID);
 			if (di.IsSelected)
 			{
-				this.copyToolStripMenuItem.Enabled = (Module1.se() != 0);
+				this.copyToolStripMenuItem.Enabled = (Module1.CanCopyImage() != 0);
 				this.selectAllToolStripMenuItem.Enabled = false;
 				GC.KeepAlive(this);
 				return;
@@ -424,7 +423,7 @@ namespace Ixreto.ListeningStudio
 			// BeginInvoke so it runs only after the drop-down has finished closing.
 			Application.DoEvents();
 			this.BeginInvoke(new InvokeVVDelegate(this.OnAfterVideoDDClosed));
-			Module1.tu(this.videoToolStripMenuItem,true);
+			Module1.SetMenuItemsEnabled(this.videoToolStripMenuItem,true);
 			GC.KeepAlive(this);
 		}
 
@@ -432,7 +431,7 @@ namespace Ixreto.ListeningStudio
 		{
 			this.ManipulateVideoMenu(this.video_screenToolStripMenuItem,true);
 
-			MEDIA_APP_STATE state = Module1.sd();
+			MEDIA_APP_STATE state = Module1.GetMediaState();
 			// 再生と停止ボタン
 			bool playable = (state != MEDIA_APP_STATE.MAS_NONE);
 			this.playandpauseToolStripMenuItem.Enabled = playable;
@@ -471,7 +470,7 @@ namespace Ixreto.ListeningStudio
 		private void video_screenToolStripMenuItem_DropDownClosed(object sender, System.EventArgs e)
 		{
 			ManipulateVideoMenu(this.video_screenToolStripMenuItem,false);
-			Module1.tu(this.video_screenToolStripMenuItem,true);
+			Module1.SetMenuItemsEnabled(this.video_screenToolStripMenuItem,true);
 
 			GC.KeepAlive(this);
 		}
@@ -534,7 +533,7 @@ namespace Ixreto.ListeningStudio
 
 		private void video_vsToolStripMenuItem_DropDownClosed(object sender, System.EventArgs e)
 		{
-			Module1.tu(this.video_vsToolStripMenuItem,true);
+			Module1.SetMenuItemsEnabled(this.video_vsToolStripMenuItem,true);
 			this.ManipulateVideoMenu(this.video_vsToolStripMenuItem,false);
 		}
 
@@ -549,7 +548,7 @@ namespace Ixreto.ListeningStudio
 				EnsureVisiblePosition ep = this.dlgOptions_.chkShowSyncedItemAtTop.Checked ?
 					EnsureVisiblePosition.Top : EnsureVisiblePosition.Bottom;
 				
-				Module1.tx(subsList_, nIndex, ep);
+				Module1.EnsureVisibleItem(subsList_, nIndex, ep);
 			}
 			GC.KeepAlive(this);
 		}

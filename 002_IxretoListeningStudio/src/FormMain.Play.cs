@@ -73,9 +73,9 @@ namespace Ixreto.ListeningStudio
             lastPlayListSelectedIndex_ = index;
             foreach (ListViewItem lvi in playlistList_.Items)
                 lvi.Font = new System.Drawing.Font(playlistList_.Font, lvi.Index == index ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
-            currentPlaying_ = new PlayingInfo(item, Module1.iu);
-            Module1.jd.Rate = d.PlaybackRate / 100.0;
-            Module1.jd.Complete += delegate { BeginInvoke(new InvokeVVDelegate(OnMediaComplete)); };
+            currentPlaying_ = new PlayingInfo(item, Module1.playId_);
+            Module1.graph_.Rate = d.PlaybackRate / 100.0;
+            Module1.graph_.Complete += delegate { BeginInvoke(new InvokeVVDelegate(OnMediaComplete)); };
             if (!d.IsSoundOnly)
                 LayoutVideo();
             // Each item starts with its own repeat settings; the toolbar changes them while it plays.
@@ -92,7 +92,7 @@ namespace Ixreto.ListeningStudio
             StartListening(currentPlaying_);
             SoundVolume = SoundVolume;
             Module1.PlayOrPause();
-            Module1.sh(true);
+            Module1.EnablePositionTimer(true);
             SetPlayModeStatusLabel(currentPlaying_.Mode);
         }
 
@@ -108,13 +108,13 @@ namespace Ixreto.ListeningStudio
 
         private void OnMediaComplete()
         {
-            if (currentPlaying_ != null && currentPlaying_.PlayID == Module1.iu)
+            if (currentPlaying_ != null && currentPlaying_.PlayID == Module1.playId_)
                 StartPlayNextPlayListItem(lastPlayListSelectedIndex_ + 1);
         }
 
         private unsafe void LayoutVideo()
         {
-            Module1.rh((HWND__*)screenForm_.panelMain.Handle.ToPointer(), VideoSP);
+            Module1.LayoutVideo((HWND__*)screenForm_.panelMain.Handle.ToPointer(), VideoSP);
             foreach (Control c in screenForm_.panelMain.Controls)
             {
                 c.ContextMenuStrip = CtxtMenuScreen;
@@ -148,12 +148,12 @@ namespace Ixreto.ListeningStudio
         internal void OnPositionTimer()
         {
             PlayingInfo pi = currentPlaying_;
-            if (pi == null || Module1.jd == null)
+            if (pi == null || Module1.graph_ == null)
                 return;
             int pos = Module1.GetPlayingPosition();
-            long duration = Module1.jd.Duration;
+            long duration = Module1.graph_.Duration;
             statusLabelTime.Text = FormatTime(pos) + " / " + (duration < 0 ? "--:--" : FormatTime((int)(duration / 10000)));
-            if (Module1.sd() != MEDIA_APP_STATE.MAS_PLAYING)
+            if (Module1.GetMediaState() != MEDIA_APP_STATE.MAS_PLAYING)
                 return;
             if (pi.RepeatLine >= 0 && pos >= pi.Lines[pi.RepeatLine].End)
             {
@@ -214,7 +214,7 @@ namespace Ixreto.ListeningStudio
             EndRepeat(pi, index);
             Module1.SeekMilliseconds(pi.Lines[index].Start);
             ShowLine(index);
-            if (Module1.sd() != MEDIA_APP_STATE.MAS_PLAYING)
+            if (Module1.GetMediaState() != MEDIA_APP_STATE.MAS_PLAYING)
                 Module1.PlayOrPause();
         }
 
@@ -225,7 +225,7 @@ namespace Ixreto.ListeningStudio
 
         private void stopToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Module1.jd == null)
+            if (Module1.graph_ == null)
                 return;
             Module1.StopMedia();
             EndRepeat(currentPlaying_, -1);
@@ -233,7 +233,7 @@ namespace Ixreto.ListeningStudio
 
         private void restartToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Module1.jd == null)
+            if (Module1.graph_ == null)
                 return;
             Module1.StopMedia();
             EndRepeat(currentPlaying_, -1);
@@ -277,7 +277,7 @@ namespace Ixreto.ListeningStudio
             if (currentPlaying_ == null)
                 return;
             currentPlaying_.Item.Detail.PlaybackRate = rate;
-            Module1.jd.Rate = rate / 100.0;
+            Module1.graph_.Rate = rate / 100.0;
             playlistList_.Items[lastPlayListSelectedIndex_].SubItems[5].Text = rate + "%";
         }
 
@@ -387,7 +387,7 @@ namespace Ixreto.ListeningStudio
             foreach (int i in selected)
                 playlistList_.Items[i].Selected = true;
             if (currentPlaying_ != null && selected.Contains(lastPlayListSelectedIndex_))
-                Module1.jd.Rate = playList_[lastPlayListSelectedIndex_].Detail.PlaybackRate / 100.0;
+                Module1.graph_.Rate = playList_[lastPlayListSelectedIndex_].Detail.PlaybackRate / 100.0;
         }
 
         internal void OnPlaylistItemChangedForMenu()
@@ -406,7 +406,7 @@ namespace Ixreto.ListeningStudio
 
         private void video_playListToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
-            Module1.tu(video_playListToolStripMenuItem, true);
+            Module1.SetMenuItemsEnabled(video_playListToolStripMenuItem, true);
         }
     }
 }

@@ -297,7 +297,7 @@ namespace Ixreto.ListeningStudio
             const uint WM_SIZE = 0x0005;
             long* cwp = (long*)lParam;
             if ((uint)cwp[3] == WM_SIZE && screenForm_ != null && (IntPtr)cwp[4] == screenForm_.panelMain.Handle)
-                Module1.rh((HWND__*)cwp[4], VideoSP);
+                Module1.LayoutVideo((HWND__*)cwp[4], VideoSP);
         }
 
         internal void SetPlayModeStatusLabel(PlayMode pm)
@@ -370,7 +370,7 @@ namespace Ixreto.ListeningStudio
 
         private void viewToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
-            Module1.tu(viewToolStripMenuItem, true);
+            Module1.SetMenuItemsEnabled(viewToolStripMenuItem, true);
         }
 
         private void viewvideoToolStripMenuItem_Click(object sender, EventArgs e)

@@ -119,7 +119,7 @@ namespace Ixreto.ListeningStudio
             }
             else
                 Module1.SeekMilliseconds(lp.Start);
-            if (Module1.sd() != MEDIA_APP_STATE.MAS_PLAYING)
+            if (Module1.GetMediaState() != MEDIA_APP_STATE.MAS_PLAYING)
                 Module1.PlayOrPause();
             return correct;
         }
@@ -197,7 +197,7 @@ namespace Ixreto.ListeningStudio
         {
             if (currentPlaying_ == null)
                 return;
-            using (new TempPause(Module1.sd() == MEDIA_APP_STATE.MAS_PLAYING))
+            using (new TempPause(Module1.GetMediaState() == MEDIA_APP_STATE.MAS_PLAYING))
             using (SaveFileDialog dlg = new SaveFileDialog())
             {
                 dlg.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -227,7 +227,7 @@ namespace Ixreto.ListeningStudio
 
         private void video_subtitleToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
-            Module1.tu(video_subtitleToolStripMenuItem, true);
+            Module1.SetMenuItemsEnabled(video_subtitleToolStripMenuItem, true);
         }
 
         private void video_captionToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
@@ -239,7 +239,7 @@ namespace Ixreto.ListeningStudio
 
         private void video_captionToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
-            Module1.tu(video_captionToolStripMenuItem, true);
+            Module1.SetMenuItemsEnabled(video_captionToolStripMenuItem, true);
         }
 
         /// <summary>Grows or shrinks the font by two points within 6 to 72; false when it stays.</summary>

@@ -42,7 +42,7 @@ namespace Ixreto.ListeningStudio
 
         private void languageToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
-            Module1.tu(languageToolStripMenuItem, true);
+            Module1.SetMenuItemsEnabled(languageToolStripMenuItem, true);
         }
 
         /// <summary>The choice is saved on close and Program applies it at the next start.</summary>

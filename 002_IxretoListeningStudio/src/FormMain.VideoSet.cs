@@ -303,7 +303,7 @@ namespace Ixreto.ListeningStudio
 
         private void fileToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
-            Module1.tu(fileToolStripMenuItem, true);
+            Module1.SetMenuItemsEnabled(fileToolStripMenuItem, true);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Ixreto.ListeningStudio
 
         public void Dispose()
         {
-            if (paused_ && Module1.sd() == MEDIA_APP_STATE.MAS_PAUSED)
+            if (paused_ && Module1.GetMediaState() == MEDIA_APP_STATE.MAS_PAUSED)
                 Module1.PlayOrPause();
         }
     }

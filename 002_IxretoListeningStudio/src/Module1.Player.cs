@@ -12,67 +12,52 @@ using Ixreto.ListeningStudio;
 internal partial class Module1
 {
     /// <summary>The id of the media now loaded; a new one per load.</summary>
-    internal static int iu;
+    internal static int playId_;
     /// <summary>The paused position in 100-ns units.</summary>
-    internal static long iv;
-    internal static MEDIA_APP_STATE ix = MEDIA_APP_STATE.MAS_NONE;
+    internal static long pausedPosition_;
+    internal static MEDIA_APP_STATE mediaState_ = MEDIA_APP_STATE.MAS_NONE;
     /// <summary>The graph of the media now loaded; null when nothing is.</summary>
-    internal static FilterGraph jd;
+    internal static FilterGraph graph_;
     /// <summary>The hook handles; no hook is installed on this machine, so they stay null.</summary>
-    internal unsafe static HHOOK__* jm;
-    internal unsafe static HHOOK__* jq;
+    internal unsafe static HHOOK__* callWndRetHook_;
+    internal unsafe static HHOOK__* otherHook_;
 
     static Timer positionTimer_;
 
-    internal static int rx()
-    {
-        return GetPositionMilliseconds();
-    }
-
     /// <summary>The playing position in ms from the graph.</summary>
-    internal static int ry()
+    internal static int GetGraphPositionMilliseconds()
     {
-        return jd == null ? 0 : (int)(jd.Position / 10000);
+        return graph_ == null ? 0 : (int)(graph_.Position / 10000);
     }
 
-    internal static void tu(ToolStripMenuItem parentItem, bool enabled)
+    internal static MEDIA_APP_STATE GetMediaState()
     {
-        SetMenuItemsEnabled(parentItem, enabled);
-    }
-
-    internal static void tx(ListView lv, int index, EnsureVisiblePosition pos)
-    {
-        EnsureVisibleItem(lv, index, pos);
-    }
-
-    internal static MEDIA_APP_STATE sd()
-    {
-        if (jd == null)
+        if (graph_ == null)
             return MEDIA_APP_STATE.MAS_NONE;
-        switch (ix)
+        switch (mediaState_)
         {
             case MEDIA_APP_STATE.MAS_PLAYING:
             case MEDIA_APP_STATE.MAS_PAUSED:
-                return ix;
+                return mediaState_;
             default:
                 return MEDIA_APP_STATE.MAS_STOPPED;
         }
     }
 
     /// <summary>Non-zero when a frame can be taken.</summary>
-    internal static int se()
+    internal static int CanCopyImage()
     {
-        return (jd != null && !jd.VideoSize.IsEmpty) ? 1 : 0;
+        return (graph_ != null && !graph_.VideoSize.IsEmpty) ? 1 : 0;
     }
 
     /// <summary>Puts the current frame on the clipboard, which keeps it: Mono's clipboard hands it out when asked.</summary>
-    internal static void sf()
+    internal static void CopyImageToClipboard()
     {
-        Clipboard.SetImage(jd.GetCurrentImage());
+        Clipboard.SetImage(graph_.GetCurrentImage());
     }
 
     /// <summary>Starts or stops the position timer, which hands each tick to the main form.</summary>
-    internal static void sh(bool start)
+    internal static void EnablePositionTimer(bool start)
     {
         if (positionTimer_ == null)
         {
@@ -87,13 +72,13 @@ internal partial class Module1
     /// Lays the video out in the panel: window size stretches it over the panel, original size
     /// centres it at its frame size, original ratio gives the largest fit that keeps its ratio.
     /// </summary>
-    internal unsafe static void rh(HWND__* panel, VideoSizeAndPos sp)
+    internal unsafe static void LayoutVideo(HWND__* panel, VideoSizeAndPos sp)
     {
         Control owner = Control.FromHandle((IntPtr)panel);
-        if (jd == null || owner == null)
+        if (graph_ == null || owner == null)
             return;
         Size client = owner.ClientSize;
-        Size frame = jd.VideoSize;
+        Size frame = graph_.VideoSize;
         Rectangle rect = new Rectangle(Point.Empty, client);
         if (!frame.IsEmpty && sp == VideoSizeAndPos.enum_videosp_originalsize)
         {
@@ -110,12 +95,12 @@ internal partial class Module1
             }
             rect = new Rectangle((client.Width - width) / 2, (client.Height - height) / 2, width, height);
         }
-        jd.Owner = owner;
-        jd.VideoRect = rect;
+        graph_.Owner = owner;
+        graph_.VideoRect = rect;
     }
 
     /// <summary>True when the OS version is major.minor or later.</summary>
-    internal unsafe static bool oh(uint major, uint minor, uint sp)
+    internal unsafe static bool IsWindowsVersionOrGreater(uint major, uint minor, uint sp)
     {
         _OSVERSIONINFOA info = new _OSVERSIONINFOA();
         info.dwOSVersionInfoSize = (uint)sizeof(_OSVERSIONINFOA);
@@ -126,57 +111,57 @@ internal partial class Module1
 
     internal static void PlayOrPause()
     {
-        if (jd == null)
+        if (graph_ == null)
             return;
-        if (ix == MEDIA_APP_STATE.MAS_PLAYING)
+        if (mediaState_ == MEDIA_APP_STATE.MAS_PLAYING)
         {
-            jd.Pause();
-            iv = jd.Position;
-            ix = MEDIA_APP_STATE.MAS_PAUSED;
+            graph_.Pause();
+            pausedPosition_ = graph_.Position;
+            mediaState_ = MEDIA_APP_STATE.MAS_PAUSED;
         }
         else
         {
-            jd.Run();
-            ix = MEDIA_APP_STATE.MAS_PLAYING;
+            graph_.Run();
+            mediaState_ = MEDIA_APP_STATE.MAS_PLAYING;
         }
     }
 
     /// <summary>Sets the graph's attenuation for a volume of 0 to 100; 0 is silent.</summary>
     internal static void SetSoundVolume(int v)
     {
-        if (jd != null)
-            jd.Volume = v <= 0 ? -10000 : VolumeToAttenuation(v);
+        if (graph_ != null)
+            graph_.Volume = v <= 0 ? -10000 : VolumeToAttenuation(v);
     }
 
     /// <summary>Loads a file into a new graph with a new id; throws when it can't be opened.</summary>
     internal static void OpenMedia(string file)
     {
         CloseMedia();
-        jd = new FilterGraph(file);
-        ++iu;
-        iv = 0;
-        ix = MEDIA_APP_STATE.MAS_STOPPED;
+        graph_ = new FilterGraph(file);
+        ++playId_;
+        pausedPosition_ = 0;
+        mediaState_ = MEDIA_APP_STATE.MAS_STOPPED;
     }
 
     internal static void CloseMedia()
     {
-        sh(false);
-        if (jd != null)
-            jd.Dispose();
-        jd = null;
-        ix = MEDIA_APP_STATE.MAS_NONE;
+        EnablePositionTimer(false);
+        if (graph_ != null)
+            graph_.Dispose();
+        graph_ = null;
+        mediaState_ = MEDIA_APP_STATE.MAS_NONE;
     }
 
     internal static void SeekMilliseconds(int ms)
     {
-        jd.Position = ms * 10000L;
-        iv = jd.Position;
+        graph_.Position = ms * 10000L;
+        pausedPosition_ = graph_.Position;
     }
 
     internal static void StopMedia()
     {
-        jd.Stop();
+        graph_.Stop();
         SeekMilliseconds(0);
-        ix = MEDIA_APP_STATE.MAS_STOPPED;
+        mediaState_ = MEDIA_APP_STATE.MAS_STOPPED;
     }
 }

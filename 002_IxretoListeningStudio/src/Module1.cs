@@ -238,7 +238,7 @@ internal partial class Module1
 
     internal static bool IsWindows7OrGreater()
     {
-        return oh(6u, 1u, 0u);
+        return IsWindowsVersionOrGreater(6u, 1u, 0u);
     }
 
     /// <summary>
@@ -265,37 +265,38 @@ internal partial class Module1
     /// </summary>
     internal static int GetPositionMilliseconds()
     {
-        return (int)(iv / 10000);
+        return (int)(pausedPosition_ / 10000);
     }
 
     internal static int GetPlayId()
     {
-        return iu;
+        return playId_;
     }
 
     /// <summary>
-    /// Returns 0 when jd is null, when the form is showing another play ID, or while the media is
-    /// still initializing. When paused, the value comes from rx(); otherwise it comes from ry().
+    /// Returns 0 when graph_ is null, when the form is showing another play ID, or while the media is
+    /// still initializing. When paused, the value comes from GetPositionMilliseconds(); otherwise it
+    /// comes from GetGraphPositionMilliseconds().
     /// </summary>
     internal static int GetPlayingPosition()
     {
-        if (jd == null)
+        if (graph_ == null)
         {
             return 0;
         }
-        if (FormMain.theInstance_.GetCurrentPlayID() != iu)
+        if (FormMain.theInstance_.GetCurrentPlayID() != playId_)
         {
             return 0;
         }
-        if (ix == MEDIA_APP_STATE.MEDIASTATE_INITIALIZES)
+        if (mediaState_ == MEDIA_APP_STATE.MEDIASTATE_INITIALIZES)
         {
             return 0;
         }
-        if (ix == MEDIA_APP_STATE.MEDIASTATE_PAUSED)
+        if (mediaState_ == MEDIA_APP_STATE.MEDIASTATE_PAUSED)
         {
-            return rx();
+            return GetPositionMilliseconds();
         }
-        return ry();
+        return GetGraphPositionMilliseconds();
     }
 
     /// <summary>
@@ -722,7 +723,7 @@ internal partial class Module1
         {
             FormMain.theInstance_.ProcessWndprocRet(lParam);
         }
-        return CallNextHookEx(jm, nCode, wParam, lParam);
+        return CallNextHookEx(callWndRetHook_, nCode, wParam, lParam);
     }
 
     /// <summary>

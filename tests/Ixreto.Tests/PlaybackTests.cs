@@ -31,7 +31,7 @@ public class PlaybackTests
 
     static ListView Playlist(FormMain form) => Ui.Field<ListView>(form, "playlistList_");
     static PlayingInfo Current(FormMain form) => Ui.Field<PlayingInfo>(form, "currentPlaying_");
-    static int Ms() => (int)(Module1.jd.Position / 10000);
+    static int Ms() => (int)(Module1.graph_.Position / 10000);
 
     /// <summary>The demo set whose second video is an AVI of 320x240, 2 s long.</summary>
     static string MakeAviSet()
@@ -55,13 +55,13 @@ public class PlaybackTests
         Play(new[] { 0, 1 }, form =>
         {
             Assert.Equal(2, Playlist(form).Items.Count);
-            Assert.EndsWith(Path.Combine("L1", "v.wav"), Module1.jd.FileName);
-            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
+            Assert.EndsWith(Path.Combine("L1", "v.wav"), Module1.graph_.FileName);
+            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.GetMediaState());
             Module1.SeekMilliseconds(2000);
-            Assert.True(LsApp.WaitFor(() => Module1.jd != null && Module1.jd.FileName.EndsWith(Path.Combine("L2", "v.wav"))));
-            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
+            Assert.True(LsApp.WaitFor(() => Module1.graph_ != null && Module1.graph_.FileName.EndsWith(Path.Combine("L2", "v.wav"))));
+            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.GetMediaState());
             Module1.SeekMilliseconds(2000);
-            Assert.True(LsApp.WaitFor(() => Module1.jd == null));
+            Assert.True(LsApp.WaitFor(() => Module1.graph_ == null));
             Assert.Null(Current(form));
         });
     }
@@ -86,7 +86,7 @@ public class PlaybackTests
                 f.OnPositionTimer();
                 Assert.InRange(Ms(), 0, 100);
                 Assert.Equal(mute ? 0 : 100, pi.MaxVolume);
-                Assert.Equal(mute ? -10000 : full, Module1.jd.Volume);
+                Assert.Equal(mute ? -10000 : full, Module1.graph_.Volume);
                 f.OnPositionTimer();
             }
             Module1.SeekMilliseconds(950);
@@ -94,7 +94,7 @@ public class PlaybackTests
             Assert.InRange(Ms(), 950, 1100);
             Assert.Equal(-1, pi.RepeatLine);
             Assert.Equal(100, pi.MaxVolume);
-            Assert.Equal(full, Module1.jd.Volume);
+            Assert.Equal(full, Module1.graph_.Volume);
 
             // A plain Play afterwards plays each line once: the repeat does not carry over.
             Ui.Invoke(f, "vsplayToolStripMenuItem_Click", f, EventArgs.Empty);
@@ -118,9 +118,9 @@ public class PlaybackTests
             f.OnPositionTimer();
             Module1.SeekMilliseconds(950);
             f.OnPositionTimer();
-            Assert.Equal(-10000, Module1.jd.Volume);
+            Assert.Equal(-10000, Module1.graph_.Volume);
             Ui.Invoke(f, handler, f, EventArgs.Empty);
-            Assert.Equal(Module1.VolumeToAttenuation(f.SoundVolume), Module1.jd.Volume);
+            Assert.Equal(Module1.VolumeToAttenuation(f.SoundVolume), Module1.graph_.Volume);
             Assert.Equal(0, Current(f).RepeatDone);
         }, null, "vsplayRepeatWithMuteToolStripMenuItem_Click");
     }
@@ -131,7 +131,7 @@ public class PlaybackTests
         Play(new[] { 0 }, form =>
         {
             Ui.Invoke(form, "playbackRatetoolStripMenuItemCommon_Click", Ui.Field<ToolStripItem>(form, "playbackRatetoolStripMenuItem150"), EventArgs.Empty);
-            Assert.Equal(1.5, Module1.jd.Rate);
+            Assert.Equal(1.5, Module1.graph_.Rate);
             Assert.Equal("150%", Playlist(form).Items[0].SubItems[5].Text);
         });
     }
@@ -148,7 +148,7 @@ public class PlaybackTests
             panel.Dock = DockStyle.None;
             panel.ClientSize = new Size(640, 360);
             Ui.Invoke(form, handler, form, EventArgs.Empty);
-            Assert.Equal(new Rectangle(x, y, width, height), Module1.jd.VideoRect);
+            Assert.Equal(new Rectangle(x, y, width, height), Module1.graph_.VideoRect);
         }, MakeAviSet());
     }
 
@@ -179,7 +179,7 @@ public class PlaybackTests
             Assert.Equal(new[] { "150%", "100%" }, new[] { Playlist(form).Items[0].SubItems[5].Text, Playlist(form).Items[1].SubItems[5].Text });
             Assert.Equal(150, Ui.Field<List<PlayListData>>(form, "playList_")[0].Detail.PlaybackRate);
             Assert.True(Ui.Field<List<PlayListData>>(form, "playList_")[0].Detail.IsRepeatWithMute);
-            Assert.Equal(1.5, Module1.jd.Rate);
+            Assert.Equal(1.5, Module1.graph_.Rate);
         });
     }
 
@@ -188,14 +188,14 @@ public class PlaybackTests
     {
         Play(new[] { 0 }, form =>
         {
-            int id = Module1.iu;
+            int id = Module1.playId_;
             ListView videos = Ui.Field<ListView>(form, "videosList_");
             videos.SelectedItems.Clear();
             videos.Items[1].Selected = true;
             Ui.WithDialogs(() => Ui.Invoke(form, "vsaddToPlaylistToolStripMenuItem_Click", form, EventArgs.Empty));
             Assert.Equal(new[] { "Video 1", "Video 2" }, new[] { Playlist(form).Items[0].SubItems[1].Text, Playlist(form).Items[1].SubItems[1].Text });
-            Assert.Equal(id, Module1.iu);
-            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
+            Assert.Equal(id, Module1.playId_);
+            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.GetMediaState());
         });
     }
 
@@ -209,7 +209,7 @@ public class PlaybackTests
             Clipboard.SetText("before");
             Assert.Equal(alerts, Ui.WithDialogs(() => Ui.Invoke(form, "copyImagectxtMenuItem_Click", form, EventArgs.Empty)));
             Assert.Equal(video == 1, Clipboard.ContainsImage());
-            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
+            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.GetMediaState());
         }, MakeAviSet());
     }
 }

@@ -14,7 +14,7 @@ public class SubtitlesTests
     static string Caption(FormMain form) => form.GetCaptionForm().textMain.Text;
     static ListView Subs(FormMain form) => Ui.Field<ListView>(form, "subsList_");
     static TextBox Answer(FormMain form) => Ui.Field<ScreenForm>(form, "screenForm_").textBoxAnswer;
-    static int Ms() => (int)(Module1.jd.Position / 10000);
+    static int Ms() => (int)(Module1.graph_.Position / 10000);
     static void Click(FormMain form, string handler) => Ui.Invoke(form, handler, form, EventArgs.Empty);
 
     /// <summary>Plays past the end of the current line of a listening test, which then waits for the answer.</summary>
@@ -23,7 +23,7 @@ public class SubtitlesTests
         form.OnPositionTimer();
         Module1.SeekMilliseconds(end + 50);
         form.OnPositionTimer();
-        Assert.Equal(MEDIA_APP_STATE.MAS_PAUSED, Module1.sd());
+        Assert.Equal(MEDIA_APP_STATE.MAS_PAUSED, Module1.GetMediaState());
     }
 
     [Fact]
@@ -78,7 +78,7 @@ public class SubtitlesTests
             Answer(form).Text = "the cat sat on a mat";
             Assert.False(form.CheckAnswer());
             Assert.InRange(Ms(), 0, 200);
-            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
+            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.GetMediaState());
             Assert.Equal("The ___ ___ __ the ___.", Caption(form));
 
             // Right while the line plays again: it is shown and not asked again at its end.
@@ -92,7 +92,7 @@ public class SubtitlesTests
             form.OnPositionTimer();
             Module1.SeekMilliseconds(950);
             form.OnPositionTimer();
-            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.sd());
+            Assert.Equal(MEDIA_APP_STATE.MAS_PLAYING, Module1.GetMediaState());
 
             // An apostrophe left out is no mistake.
             Module1.SeekMilliseconds(1000);
