@@ -30,9 +30,7 @@ namespace Ixreto.ListeningStudio
 
                 // ud repeat
                 Profile.GetInt(SECTION_DETAILPLAY_SETTINGS, KEY_UD_REPEATCOUNT, 3, out tempint, hashes);
-                decimal dtempint = tempint;
-                udRepeatCount.Value = dtempint;
-                GC.KeepAlive(this);
+                udRepeatCount.Value = tempint;
                 success = true;
             }
             finally
@@ -53,7 +51,6 @@ namespace Ixreto.ListeningStudio
             {
                 components.Dispose();
             }
-            GC.KeepAlive(this);
         }
 
         int UdRepeatCount
@@ -62,24 +59,18 @@ namespace Ixreto.ListeningStudio
             {
                 // The spinners have no decimal places, so the value converts to int without losing
                 // anything.
-                int retValue = decimal.ToInt32(this.udRepeatCount.Value);
-                GC.KeepAlive(this);
-                return retValue;
+                return decimal.ToInt32(this.udRepeatCount.Value);
             }
         }
         int UdPlaybackRate
         {
             get
             {
-                int retValue = decimal.ToInt32(this.udPlaybackRate.Value);
-                GC.KeepAlive(this);
-                return retValue;
+                return decimal.ToInt32(this.udPlaybackRate.Value);
             }
             set
             {
-                decimal dtempint = (decimal)value;
-                this.udPlaybackRate.Value = dtempint;
-                GC.KeepAlive(this);
+                this.udPlaybackRate.Value = value;
             }
         }
 
@@ -91,26 +82,22 @@ namespace Ixreto.ListeningStudio
             if (!rdNormal.Checked && !rdListening.Checked)
             {
                 rdNormal.Checked = true;
-                GC.KeepAlive(this);
                 return;
             }
             if (rdNormal.Checked && rdListening.Checked)
             {
                 rdListening.Checked = false;
-                GC.KeepAlive(this);
                 return;
             }
 
             if (!rdFillBlank.Checked && !rdAll.Checked)
             {
                 rdFillBlank.Checked = true;
-                GC.KeepAlive(this);
                 return;
             }
             if (rdFillBlank.Checked && rdAll.Checked)
             {
                 rdAll.Checked = false;
-                GC.KeepAlive(this);
                 return;
             }
 
@@ -123,7 +110,6 @@ namespace Ixreto.ListeningStudio
             rdFillBlank.Enabled = rdListening.Checked;
             rdAll.Enabled = rdListening.Checked;
             chkUseSmallVideo.Enabled = canSmallVideo_ && !chkSoundOnly.Checked;
-            GC.KeepAlive(this);
         }
 
         public DialogResult myShowDialog(System.Windows.Forms.IWin32Window owner, DetailPlayInfo[] dpis)
@@ -147,7 +133,6 @@ namespace Ixreto.ListeningStudio
             this.chkUseSmallVideo.Checked = dpi.IsUseSmallVideo;
             this.chkSoundOnly.Checked = dpi.IsSoundOnly;
             this.UdPlaybackRate = dpi.PlaybackRate;
-            GC.KeepAlive(this);
             return this.ShowDialog(owner);
         }
         public DialogResult myShowDialog(System.Windows.Forms.IWin32Window owner, VideoData[] vds)
@@ -172,7 +157,6 @@ namespace Ixreto.ListeningStudio
             // repeat
             chkRepeatPlay.Checked = false;
             this.udRepeatCount.Enabled = false;
-            GC.KeepAlive(this);
 
             return this.ShowDialog(owner);
         }
@@ -188,7 +172,6 @@ namespace Ixreto.ListeningStudio
             dp.IsUseSmallVideo = this.chkUseSmallVideo.Enabled && this.chkUseSmallVideo.Checked;
             dp.IsSoundOnly = this.chkSoundOnly.Checked;
             dp.PlaybackRate = this.UdPlaybackRate;
-            GC.KeepAlive(this);
             return dp;
         }
         /// <summary>
@@ -199,11 +182,8 @@ namespace Ixreto.ListeningStudio
         {
             // The non-short-circuit & makes both keys get written even if the first write fails.
             // The result is true only if both writes succeed.
-            bool ret = Profile.WriteInt(SECTION_DETAILPLAY_SETTINGS, KEY_CHECK_REPEAT, this.chkRepeatPlay.Checked ? 1 : 0, hashes) &
+            return Profile.WriteInt(SECTION_DETAILPLAY_SETTINGS, KEY_CHECK_REPEAT, this.chkRepeatPlay.Checked ? 1 : 0, hashes) &
                 Profile.WriteInt(SECTION_DETAILPLAY_SETTINGS, KEY_UD_REPEATCOUNT, this.UdRepeatCount, hashes);
-
-            GC.KeepAlive(this);
-            return ret;
         }
 
         private void chkRepeatPlay_CheckedChanged(object sender, EventArgs e)
@@ -257,7 +237,6 @@ namespace Ixreto.ListeningStudio
                 // Only this line checks the clicked button, and the CheckedChanged handlers clear
                 // its partner.
                 rb.Checked = true;
-                GC.KeepAlive(this);
             }
         }
 

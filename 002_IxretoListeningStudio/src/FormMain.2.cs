@@ -21,8 +21,6 @@ namespace Ixreto.ListeningStudio
 		private void testToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			CppUtils.Alert("aaa");
-			// GC.KeepAlive keeps the form reachable until this point in each handler.
-			GC.KeepAlive(this);
 		}
         private unsafe void FormMain_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
@@ -31,23 +29,19 @@ namespace Ixreto.ListeningStudio
             if (!CloseVideoSet())
             {
                 e.Cancel = true;
-                GC.KeepAlive(this);
                 return;
             }
             theHwnd_ = IntPtr.Zero;
-            PlayingInfo playingInfo = currentPlaying_;
-            if (playingInfo != null)
+            if (currentPlaying_ != null)
             {
                 // The listening panel height is taken only while a listening clip is current and
                 // the panel has a positive height; otherwise the previously stored
                 // ScreenListeningHeight is saved unchanged.
-                if ((playingInfo.IsListening))
+                if (currentPlaying_.IsListening)
                 {
-                    Size panelSize = this.screenForm_.splitTop.Panel2.Size;
-                    if ((panelSize.Height > 0))
+                    if (this.screenForm_.splitTop.Panel2.Height > 0)
                     {
-                        Size listeningSize = this.screenForm_.splitTop.Panel2.Size;
-                        this.ScreenListeningHeight = listeningSize.Height;
+                        this.ScreenListeningHeight = this.screenForm_.splitTop.Panel2.Height;
                     }
                 }
             }
@@ -63,10 +57,8 @@ namespace Ixreto.ListeningStudio
             {
                 Profile.WriteInt(SECTION_SETTINGS, KEY_WIDTH, this.Width, hashIni);
                 Profile.WriteInt(SECTION_SETTINGS, KEY_HEIGHT, this.Height, hashIni);
-                Point locationX = this.Location;
-                Profile.WriteInt(SECTION_SETTINGS, "X", locationX.X, hashIni);
-                Point locationY = this.Location;
-                Profile.WriteInt(SECTION_SETTINGS, "Y", locationY.Y, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_X, this.Location.X, hashIni);
+                Profile.WriteInt(SECTION_SETTINGS, KEY_Y, this.Location.Y, hashIni);
             }
             String strFontName = this.dlgOptions_.textCaptionFont.Font.Name;
             float fontSize = this.dlgOptions_.textCaptionFont.Font.Size;
@@ -84,10 +76,8 @@ namespace Ixreto.ListeningStudio
             Profile.WriteString(SECTION_SETTINGS, KEY_ANSWER_FONTNAME, strFontName, hashIni);
             Profile.WriteString(SECTION_SETTINGS, KEY_ANSWER_FONTSIZE, strFontSize, hashIni);
             Profile.WriteInt(SECTION_SETTINGS, KEY_ANSWER_FONTSTYLE, fontStyle, hashIni);
-            int copySelected = (this.copySelectedTextToolStripMenuItem.Checked ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_LINE_COPYSELECTEDTEXT, copySelected, hashIni);
-            int repeatEnabled = (this.screenForm_.toolStripButtonRepeat.Checked ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_REPEAT_ENABLED, repeatEnabled, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_LINE_COPYSELECTEDTEXT, (this.copySelectedTextToolStripMenuItem.Checked ? 1 : 0), hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_REPEAT_ENABLED, (this.screenForm_.toolStripButtonRepeat.Checked ? 1 : 0), hashIni);
             int parsedCount;
             // A label that is not a whole number is saved as -1, the same value RepeatCount uses
             // for infinite repeat.
@@ -97,16 +87,13 @@ namespace Ixreto.ListeningStudio
             Profile.WriteInt(SECTION_SETTINGS, KEY_SCREENLISTENINGVIEW_HEIGHT, this.ScreenListeningHeight, hashIni);
             Profile.WriteInt(SECTION_SETTINGS, KEY_SUBTITLE_SYNCTOLINE, (this.syncToCurrentLineToolStripMenuItem.Checked ? 1 : 0), hashIni);
             this.detailPlaydlg_.SaveInis(hashIni);
-            Guid gVideoSetDialog = VideoSetForm.GUID;
-            DockableFormInfo videoSetInfo = this.dockMain.GetFormInfo(gVideoSetDialog);
+            DockableFormInfo videoSetInfo = this.dockMain.GetFormInfo(VideoSetForm.GUID);
             VideoSetForm videoSetForm = (VideoSetForm)videoSetInfo.DockableForm;
             videoSetForm.SaveInis(hashIni);
-            Guid plDialog = PlayListForm.GUID;
-            DockableFormInfo playListInfo = this.dockMain.GetFormInfo(plDialog);
+            DockableFormInfo playListInfo = this.dockMain.GetFormInfo(PlayListForm.GUID);
             PlayListForm playForm = (PlayListForm)playListInfo.DockableForm;
             playForm.SaveInis(hashIni);
-            Guid subDialog = SubtitlesForm.GUID;
-            DockableFormInfo subtitlesInfo = this.dockMain.GetFormInfo(subDialog);
+            DockableFormInfo subtitlesInfo = this.dockMain.GetFormInfo(SubtitlesForm.GUID);
             SubtitlesForm subtitlesForm = (SubtitlesForm)subtitlesInfo.DockableForm;
             subtitlesForm.SaveInis(hashIni);
             Profile.WriteInt(SECTION_SETTINGS, KEY_VS_DOUBLECLICK_COMBO_INDEX, this.dlgOptions_.comboBoxVSDoubleClickBehavior.SelectedIndex, hashIni);
@@ -128,18 +115,12 @@ namespace Ixreto.ListeningStudio
                 Profile.WriteInt(SECTION_SETTINGS, KEY_INCORRECTSOUND_MB, item.mb_, hashIni);
                 Profile.WriteString(SECTION_SETTINGS, KEY_INCORRECTSOUND_FILE, item.file_, hashIni);
             }
-            int autoOpenLastVS = (this.dlgOptions_.chkAutoOpenLastVS.Checked ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_AUTOOPEN_LASTVS, autoOpenLastVS, hashIni);
-            int singleClickSubtitle = (this.dlgOptions_.chkSingleClickSubtitle.Checked ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_SINGLECLICK_SUBTITLE, singleClickSubtitle, hashIni);
-            int statusBarVisible = (this.statusMain.Visible ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_STATUSBAR_VISIBLE, statusBarVisible, hashIni);
-            int doubleClickPause = (this.dlgOptions_.chkDoubleClickPause.Checked ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_DOUBLECLICK_PAUSE, doubleClickPause, hashIni);
-            int useSpaceToPause = (this.dlgOptions_.chkUseSpaceToPauseVideo.Checked ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_USESPACE_TOPAUSE, useSpaceToPause, hashIni);
-            int showSyncedItemTop = (this.dlgOptions_.chkShowSyncedItemAtTop.Checked ? 1 : 0);
-            Profile.WriteInt(SECTION_SETTINGS, KEY_SHOW_SYNCEDITEM_TOP, showSyncedItemTop, hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_AUTOOPEN_LASTVS, (this.dlgOptions_.chkAutoOpenLastVS.Checked ? 1 : 0), hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_SINGLECLICK_SUBTITLE, (this.dlgOptions_.chkSingleClickSubtitle.Checked ? 1 : 0), hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_STATUSBAR_VISIBLE, (this.statusMain.Visible ? 1 : 0), hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_DOUBLECLICK_PAUSE, (this.dlgOptions_.chkDoubleClickPause.Checked ? 1 : 0), hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_USESPACE_TOPAUSE, (this.dlgOptions_.chkUseSpaceToPauseVideo.Checked ? 1 : 0), hashIni);
+            Profile.WriteInt(SECTION_SETTINGS, KEY_SHOW_SYNCEDITEM_TOP, (this.dlgOptions_.chkShowSyncedItemAtTop.Checked ? 1 : 0), hashIni);
             Profile.WriteString(SECTION_SETTINGS, KEY_NEWLVSDIALOG_PARENTFOLDER, this.newLVSinitialParentFolder_, hashIni);
             this.SaveInis(hashIni);
             // The main window is hidden before the caption pane is shown or hidden, so that change
@@ -173,7 +154,6 @@ namespace Ixreto.ListeningStudio
                     + "\r\n\r\n" +
                      ResUtil.getString("Try Using /safe option if this error continues."));
             }
-            GC.KeepAlive(this);
         }
 		private void dockMain_FormClosing(object sender, DockableFormClosingEventArgs e)
 		{
@@ -188,9 +168,6 @@ namespace Ixreto.ListeningStudio
 			{
 				e.Cancel=true;
 			}
-
-
-			GC.KeepAlive(this);
 		}
 
 		private unsafe void FormMain_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
@@ -200,7 +177,6 @@ namespace Ixreto.ListeningStudio
 			// Disposed here, not by a finalizer after the main form has gone.
 			shortcutsDlg_.Dispose();
 			dlgOptions_.Dispose();
-			GC.KeepAlive(this);
 		}
 
 
@@ -221,8 +197,6 @@ namespace Ixreto.ListeningStudio
 				this.copySelectedTextToolStripMenuItem.Checked=this.dlgOptions_.chkCopyMouseSelectedText.Checked;
 
 				this.SetSubtitleSingleClick(this.dlgOptions_.chkSingleClickSubtitle.Checked);
-				GC.KeepAlive(this);
-
 			}
 		}
 
@@ -238,7 +212,6 @@ namespace Ixreto.ListeningStudio
 				Point location = e.MenuLocation;
 				CtxtMenuSubTitles.Show(e.Form,location);
 			}
-			GC.KeepAlive(this);
 		}
 
 		private void biggerFontToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -251,7 +224,6 @@ namespace Ixreto.ListeningStudio
 				// close and shown the next time the dialog opens.
 				this.dlgOptions_.textCaptionFont.Font = capForm.textMain.Font;
 			}
-			GC.KeepAlive(this);
 		}
 
 		private void smallerFontToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -262,7 +234,6 @@ namespace Ixreto.ListeningStudio
 			{
 				this.dlgOptions_.textCaptionFont.Font = capForm.textMain.Font;
 			}
-			GC.KeepAlive(this);
 		}
 
 		private void closeVideoSetToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -271,7 +242,6 @@ namespace Ixreto.ListeningStudio
 			{
 				// Adding this entry marks that no video set is open in the recent list.
 				recents_.Add("about:blank");
-				GC.KeepAlive(this);
 			}
 		}
 
@@ -282,12 +252,10 @@ namespace Ixreto.ListeningStudio
 			this.winPlToolStripMenuItem.Checked=!this.dockMain.GetFormInfo(PlayListForm.GUID).IsAutoHideMode;
 			this.winStToolStripMenuItem.Checked=!this.dockMain.GetFormInfo(SubtitlesForm.GUID).IsAutoHideMode;
 			this.winCpToolStripMenuItem.Checked=!this.dockMain.GetFormInfo(CaptionForm.GUID).IsAutoHideMode;
-			GC.KeepAlive(this);
 		}
 		private void windowsToolStripMenuItem_DropDownClosed(object sender, System.EventArgs e)
 		{
 			Module1.SetMenuItemsEnabled(this.windowsToolStripMenuItem,true);
-			GC.KeepAlive(this);
 		}
 
 		private void winCpToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -310,7 +278,6 @@ namespace Ixreto.ListeningStudio
 			{
 				Module1.LayoutVideo((HWND__*)panelHandle.ToPointer(), this.VideoSP);
 			}
-			GC.KeepAlive(this);
 		}
 
 		private void originalRatioctxtMenuItem_Click(object sender, System.EventArgs e)
@@ -321,7 +288,6 @@ namespace Ixreto.ListeningStudio
 			{
 				Module1.LayoutVideo((HWND__*)panelHandle.ToPointer(), this.VideoSP);
 			}
-			GC.KeepAlive(this);
 		}
 
 		private void windowSizectxtMenuItem_Click(object sender, System.EventArgs e)
@@ -332,7 +298,6 @@ namespace Ixreto.ListeningStudio
 			{
 				Module1.LayoutVideo((HWND__*)panelHandle.ToPointer(), this.VideoSP);
 			}
-			GC.KeepAlive(this);
 		}
 
 		private void copyImagectxtMenuItem_Click(object sender, System.EventArgs e)
@@ -344,11 +309,9 @@ namespace Ixreto.ListeningStudio
 				using (TempPause tempPause = new TempPause(Module1.GetMediaState() == MEDIA_APP_STATE.MAS_PLAYING))
 				{
 					// When the image cannot be taken, the user is alerted and nothing is copied.
-					bool flag = Module1.CanCopyImage() != 0;
-					if (!flag)
+					if (Module1.CanCopyImage() == 0)
 					{
 						CppUtils.Alert(ResUtil.getString("Could not take the image"));
-						GC.KeepAlive(this);
 					}
 					else
 					{
@@ -358,7 +321,6 @@ namespace Ixreto.ListeningStudio
 							{
 								Module1.CopyImageToClipboard();
 							}
-							GC.KeepAlive(this);
 						}
 						catch (Exception exception)
 						{
@@ -381,7 +343,6 @@ namespace Ixreto.ListeningStudio
 			{
 				this.copyToolStripMenuItem.Enabled = this.videosList_.SelectedItems.Count != 0;
 				this.selectAllToolStripMenuItem.Enabled = true;
-				GC.KeepAlive(this);
 				return;
 			}
 			// SubtitlesForm
@@ -390,7 +351,6 @@ namespace Ixreto.ListeningStudio
 			{
 				this.copyToolStripMenuItem.Enabled = this.subsList_.SelectedItems.Count != 0;
 				this.selectAllToolStripMenuItem.Enabled = false;
-				GC.KeepAlive(this);
 				return;
 			}
 			// CaptionForm
@@ -400,7 +360,6 @@ namespace Ixreto.ListeningStudio
 				CaptionForm capForm = GetCaptionForm();
 				this.copyToolStripMenuItem.Enabled = capForm.textMain.SelectedText.Length != 0;
 				this.selectAllToolStripMenuItem.Enabled = capForm.textMain.Text.Length != 0;
-				GC.KeepAlive(this);
 				return;
 			}
 			di = this.dockMain.GetFormInfo(ScreenForm.GUID);
@@ -408,13 +367,11 @@ namespace Ixreto.ListeningStudio
 			{
 				this.copyToolStripMenuItem.Enabled = (Module1.CanCopyImage() != 0);
 				this.selectAllToolStripMenuItem.Enabled = false;
-				GC.KeepAlive(this);
 				return;
 			}
 
 			this.copyToolStripMenuItem.Enabled = false;
 			this.selectAllToolStripMenuItem.Enabled = false;
-			GC.KeepAlive(this);
 		}
 
 		private void videoToolStripMenuItem_DropDownClosed(object sender, System.EventArgs e)
@@ -424,7 +381,6 @@ namespace Ixreto.ListeningStudio
 			Application.DoEvents();
 			this.BeginInvoke(new InvokeVVDelegate(this.OnAfterVideoDDClosed));
 			Module1.SetMenuItemsEnabled(this.videoToolStripMenuItem,true);
-			GC.KeepAlive(this);
 		}
 
 		private void video_screenToolStripMenuItem_DropDownOpening(object sender, System.EventArgs e)
@@ -463,16 +419,12 @@ namespace Ixreto.ListeningStudio
 			this.originalRatioctxtMenuItem.Checked = (this.VideoSP==VideoSizeAndPos.enum_videosp_originalratio);
 
 			this.copyImagectxtMenuItem.Enabled = ( state == MEDIA_APP_STATE.MAS_PLAYING|| state == MEDIA_APP_STATE.MAS_PAUSED );
-
-			GC.KeepAlive(this);
 		}
 
 		private void video_screenToolStripMenuItem_DropDownClosed(object sender, System.EventArgs e)
 		{
 			ManipulateVideoMenu(this.video_screenToolStripMenuItem,false);
 			Module1.SetMenuItemsEnabled(this.video_screenToolStripMenuItem,true);
-
-			GC.KeepAlive(this);
 		}
 
 		private void repeatCountToolStripMenuItem_DropDownOpening(object sender, System.EventArgs e)
@@ -494,16 +446,13 @@ namespace Ixreto.ListeningStudio
 
 			// A negative RepeatCount means infinite repeat.
 			this.infiniteToolStripMenuItem.Checked = (RepeatCount<0);
-
-			GC.KeepAlive(this);
 		}
 
 
 		private void video_vsToolStripMenuItem_DropDownOpening(object sender, System.EventArgs e)
 		{
 			this.ManipulateVideoMenu(this.video_vsToolStripMenuItem,true);
-			int videoIsSelected=videosList_.SelectedItems.Count==0?0:1;
-			bool enabled = videoIsSelected!=0;
+			bool enabled = videosList_.SelectedItems.Count!=0;
 			// With no video selected, every item in the video set menu is disabled. Select All and
 			// Invert Selection are then re-enabled because they do not need a selection.
 			foreach(Object obj in this.video_vsToolStripMenuItem.DropDownItems)
@@ -527,8 +476,6 @@ namespace Ixreto.ListeningStudio
 
 
 			this.vsfindToolStripMenuItem.Enabled=this.videosList_.Items.Count!=0;
-
-			GC.KeepAlive(this);
 		}
 
 		private void video_vsToolStripMenuItem_DropDownClosed(object sender, System.EventArgs e)
@@ -550,7 +497,6 @@ namespace Ixreto.ListeningStudio
 				
 				Module1.EnsureVisibleItem(subsList_, nIndex, ep);
 			}
-			GC.KeepAlive(this);
 		}
 
 		private void syncToCurrentLineToolStripMenuItem_CheckedChanged(object sender, System.EventArgs e)
@@ -559,7 +505,6 @@ namespace Ixreto.ListeningStudio
 			// line change.
 			if(syncToCurrentLineToolStripMenuItem.Checked)
 				this.goToCurrentLineToolStripMenuItem.PerformClick();
-			GC.KeepAlive(this);
 		}
 
 		private void ctxtMenuSubtitles_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -592,7 +537,7 @@ namespace Ixreto.ListeningStudio
 			{
 				// The tools menu is rebuilt only after the editor returns OK. An exception is
 				// shown to the user and leaves the existing menu as it is.
-				if (this.mTools_.Edit((Prirero.ToolManager.Tools.EditFlags)4) != DialogResult.OK)
+				if (this.mTools_.Edit(Prirero.ToolManager.Tools.EditFlags.AllowLockedUIEdit) != DialogResult.OK)
 				{
 					return;
 				}
@@ -606,7 +551,6 @@ namespace Ixreto.ListeningStudio
 			// listed twice.
 			mTools_.RemoveToolMenu(this.toolsToolStripMenuItem);
 			mTools_.BuildToolMenu(this.toolsToolStripMenuItem, 0);
-			GC.KeepAlive(this);
 		}
 
 		private void ctxtMenuVideoSet_Opening(object sender, CancelEventArgs e)
