@@ -316,10 +316,8 @@ internal partial class Module1
 
     internal static int Clamp(int val, int minimum, int maximum)
     {
-        int num = ((val >= minimum) ? val : minimum);
-        val = num;
-        int num2 = ((val <= maximum) ? val : maximum);
-        val = num2;
+        val = (val >= minimum) ? val : minimum;
+        val = (val <= maximum) ? val : maximum;
         return val;
     }
 
@@ -330,24 +328,22 @@ internal partial class Module1
     internal static void StretchToolStripItem(ToolStrip bar, ToolStripItem itemstretch)
     {
         int width = bar.Size.Width;
-        int num = bar.Margin.Left;
-        num += bar.Margin.Right;
-        num += bar.GripRectangle.Width;
-        num += bar.GripMargin.Right + bar.GripMargin.Left;
+        int othersWidth = bar.Margin.Left;
+        othersWidth += bar.Margin.Right;
+        othersWidth += bar.GripRectangle.Width;
+        othersWidth += bar.GripMargin.Right + bar.GripMargin.Left;
         // The stretched item itself is left out of the sum, since its old width must not reduce
         // the space it gets.
         foreach (ToolStripItem toolStripItem in bar.Items)
         {
             if (toolStripItem != itemstretch)
             {
-                num += toolStripItem.Size.Width;
-                num += toolStripItem.Margin.Right + toolStripItem.Margin.Left;
-                num += toolStripItem.Padding.Right + toolStripItem.Padding.Left;
+                othersWidth += toolStripItem.Size.Width;
+                othersWidth += toolStripItem.Margin.Right + toolStripItem.Margin.Left;
+                othersWidth += toolStripItem.Padding.Right + toolStripItem.Padding.Left;
             }
         }
-        Size size = itemstretch.Size;
-        size = new Size(width - num, size.Height);
-        itemstretch.Size = size;
+        itemstretch.Size = new Size(width - othersWidth, itemstretch.Size.Height);
         // Hiding and re-showing the item makes the strip lay out again with the new size.
         itemstretch.Visible = false;
         itemstretch.Visible = true;
@@ -778,8 +774,7 @@ internal partial class Module1
     /// </summary>
     internal static int[] ToIntArray(string[] arrString)
     {
-        int num = arrString.Length;
-        int[] array = new int[num];
+        int[] array = new int[arrString.Length];
         for (int i = 0; i < arrString.Length; i++)
         {
             if (int.TryParse(arrString[i], out var result))
@@ -796,12 +791,10 @@ internal partial class Module1
 
     internal static string[] ToStringArray(int[] arrInt)
     {
-        int num = arrInt.Length;
-        string[] array = new string[num];
+        string[] array = new string[arrInt.Length];
         for (int i = 0; i < arrInt.Length; i++)
         {
-            int num2 = arrInt[i];
-            array[i] = num2.ToString();
+            array[i] = arrInt[i].ToString();
         }
         return array;
     }
@@ -870,17 +863,15 @@ internal partial class Module1
     internal static ValueType GetVideoDate(string key, HashIni hesVideo)
     {
         string result = null;
-        Exception ex = null;
-        Profile.GetString("ListeningStudioVideo", key, string.Empty, out result, hesVideo);
+        Profile.GetString(VideoData.SECTION, key, string.Empty, out result, hesVideo);
         if (!string.IsNullOrEmpty(result))
         {
             try
             {
                 return DateTime.Parse(result);
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                ex = ex3;
                 CppUtils.Alert(ex.Message + " Igored.");
             }
         }
@@ -896,9 +887,9 @@ internal partial class Module1
         try
         {
             string[] array = new string[4] { ".bmp", ".jpeg", ".jpg", ".png" };
-            foreach (string text in array)
+            foreach (string ext in array)
             {
-                string path = Path.Combine(fullpath, imagefile) + text;
+                string path = Path.Combine(fullpath, imagefile) + ext;
                 if (File.Exists(path))
                 {
                     using (Bitmap image = new Bitmap(path))
@@ -925,9 +916,9 @@ internal partial class Module1
         try
         {
             string[] array = new string[4] { ".bmp", ".jpeg", ".jpg", ".png" };
-            foreach (string text in array)
+            foreach (string ext in array)
             {
-                string path = Path.Combine(fullpath, imagefile) + text;
+                string path = Path.Combine(fullpath, imagefile) + ext;
                 if (File.Exists(path))
                 {
                     using (Bitmap image = new Bitmap(path))
