@@ -27,7 +27,7 @@ namespace Prirero.ToolManager
             {
                 // Position 0 holds the blank entry, so an image at list index 2 with key "run"
                 // shows up as item 3.
-                this.Items.Add(new ImageComboItem((string)it.Current, _imageList.Images.IndexOfKey((string)it.Current)));
+                this.Items.Add(new ImageComboItem(it.Current, _imageList.Images.IndexOfKey(it.Current)));
             }
 
         }
