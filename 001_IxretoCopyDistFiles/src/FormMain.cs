@@ -56,7 +56,7 @@ namespace Ixreto.CopyDistFiles
             string title;
             string videofilerel;
             string videofilesource;
-            string audiofileres;
+            string audiofilerel;
             string audiofilesource;
             string smallvideofilerel;
             string smallvideofilesource;
@@ -139,16 +139,16 @@ namespace Ixreto.CopyDistFiles
                     //
                     // Audio
                     //
-                    audiofileres = null;
-                    Profile.GetString("ListeningStudioVideo", "AudioFile", string.Empty, out audiofileres, infoini);
+                    audiofilerel = null;
+                    Profile.GetString("ListeningStudioVideo", "AudioFile", string.Empty, out audiofilerel, infoini);
                     // Audio is optional; an empty value skips it, while an unlisted or missing
                     // file fails.
-                    if (!string.IsNullOrEmpty(audiofileres))
+                    if (!string.IsNullOrEmpty(audiofilerel))
                     {
-                        audiofilesource = Path.Combine(infofiledirname, audiofileres);
+                        audiofilesource = Path.Combine(infofiledirname, audiofilerel);
                         if (!File.Exists(audiofilesource))
-                            throw new Exception("AudioFile: \"" + audiofileres + "\" " + "does not exist.");
-                        tocopyfiles.Add(new ToCopyFile(audiofilesource, vfiledirname + "\\" + audiofileres));
+                            throw new Exception("AudioFile: \"" + audiofilerel + "\" " + "does not exist.");
+                        tocopyfiles.Add(new ToCopyFile(audiofilesource, vfiledirname + "\\" + audiofilerel));
                     }
 
                     //
