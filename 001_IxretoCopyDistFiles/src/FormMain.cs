@@ -90,15 +90,15 @@ namespace Ixreto.CopyDistFiles
                 FileInfo vfileinfodir = new FileInfo(vfile);
                 for (int i = 0; i < infofilerel.Length; ++i)
                 {
-                    string vedioRelFolder = infofilerel[i];
+                    string infoRelPath = infofilerel[i];
 
                     vfiledirname = ".";
                     // Takes the folder part of the entry as written, before it is combined, e.g.
                     // "L1\info.ini" gives "L1", "info.ini" the output folder itself. It prefixes
                     // every destination for this entry.
-                    int lastpos = vedioRelFolder.LastIndexOf('\\');
+                    int lastpos = infoRelPath.LastIndexOf('\\');
                     if (lastpos != -1)
-                        vfiledirname = vedioRelFolder.Substring(0, lastpos);
+                        vfiledirname = infoRelPath.Substring(0, lastpos);
 
                     // An empty entry ends the list; any entries after it are ignored.
                     if (string.IsNullOrEmpty(infofilerel[i]))
