@@ -14,43 +14,43 @@ internal partial class Module1
 {
     [DllImport("ole32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int CoInitializeEx(void* p0, uint p1);
+    internal unsafe static extern int CoInitializeEx(void* pvReserved, uint dwCoInit);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* lstrcpyW(char* p0, char* p1);
+    internal unsafe static extern char* lstrcpyW(char* lpString1, char* lpString2);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int FreeLibrary(HINSTANCE__* p0);
+    internal unsafe static extern int FreeLibrary(HINSTANCE__* hLibModule);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern long SendMessageW(HWND__* p0, uint p1, ulong p2, long p3);
+    internal unsafe static extern long SendMessageW(HWND__* hWnd, uint Msg, ulong wParam, long lParam);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* LocalFree(void* p0);
+    internal unsafe static extern void* LocalFree(void* hMem);
 
     [DllImport("ole32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int OleRun(IUnknown* p0);
+    internal unsafe static extern int OleRun(IUnknown* pUnknown);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern HINSTANCE__* LoadLibraryW(char* p0);
+    internal unsafe static extern HINSTANCE__* LoadLibraryW(char* lpLibFileName);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern uint GetFileAttributesW(char* p0);
+    internal unsafe static extern uint GetFileAttributesW(char* lpFileName);
 
     [DllImport("ole32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void CoTaskMemFree(void* p0);
+    internal unsafe static extern void CoTaskMemFree(void* pv);
 
     [DllImport("ole32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int CoCreateInstance(_GUID* p0, IUnknown* p1, uint p2, _GUID* p3, void** p4);
+    internal unsafe static extern int CoCreateInstance(_GUID* rclsid, IUnknown* pUnkOuter, uint dwClsContext, _GUID* riid, void** ppv);
 
     [DllImport("ole32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
@@ -58,67 +58,67 @@ internal partial class Module1
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* memmove(void* p0, void* p1, ulong p2);
+    internal unsafe static extern void* memmove(void* dest, void* src, ulong count);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern int MulDiv(int p0, int p1, int p2);
+    internal static extern int MulDiv(int nNumber, int nNumerator, int nDenominator);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int GetWindowRect(HWND__* p0, tagRECT* p1);
+    internal unsafe static extern int GetWindowRect(HWND__* hWnd, tagRECT* lpRect);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int IsWindow(HWND__* p0);
+    internal unsafe static extern int IsWindow(HWND__* hWnd);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern HINSTANCE__* LoadLibraryA(sbyte* p0);
+    internal unsafe static extern HINSTANCE__* LoadLibraryA(sbyte* lpLibFileName);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int IsChild(HWND__* p0, HWND__* p1);
+    internal unsafe static extern int IsChild(HWND__* hWndParent, HWND__* hWnd);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern HWND__* GetParent(HWND__* p0);
+    internal unsafe static extern HWND__* GetParent(HWND__* hWnd);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int GetVersionExA(_OSVERSIONINFOA* p0);
+    internal unsafe static extern int GetVersionExA(_OSVERSIONINFOA* lpVersionInformation);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern HINSTANCE__* GetModuleHandleA(sbyte* p0);
+    internal unsafe static extern HINSTANCE__* GetModuleHandleA(sbyte* lpModuleName);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* wcsrchr(char* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal unsafe static extern char* wcsrchr(char* str, [MarshalAs(UnmanagedType.U2)] char c);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void free(void* p0);
+    internal unsafe static extern void free(void* memblock);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* malloc(ulong p0);
+    internal unsafe static extern void* malloc(ulong size);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern sbyte* CharNextA(sbyte* p0);
+    internal unsafe static extern sbyte* CharNextA(sbyte* lpsz);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int CreateDirectoryA(sbyte* p0, _SECURITY_ATTRIBUTES* p1);
+    internal unsafe static extern int CreateDirectoryA(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern int isspace(int p0);
+    internal static extern int isspace(int c);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern int IsDBCSLeadByte(byte p0);
+    internal static extern int IsDBCSLeadByte(byte TestChar);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
@@ -126,47 +126,47 @@ internal partial class Module1
 
     [DllImport("winmm.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int PlaySoundW(char* p0, HINSTANCE__* p1, uint p2);
+    internal unsafe static extern int PlaySoundW(char* pszSound, HINSTANCE__* hmod, uint fdwSound);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern int MessageBeep(uint p0);
+    internal static extern int MessageBeep(uint uType);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int GetClientRect(HWND__* p0, tagRECT* p1);
+    internal unsafe static extern int GetClientRect(HWND__* hWnd, tagRECT* lpRect);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int GetWindowLongA(HWND__* p0, int p1);
+    internal unsafe static extern int GetWindowLongA(HWND__* hWnd, int nIndex);
 
     [DllImport("shell32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void SHAddToRecentDocs(uint p0, void* p1);
+    internal unsafe static extern void SHAddToRecentDocs(uint uFlags, void* pv);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern long CallNextHookEx(HHOOK__* p0, int p1, ulong p2, long p3);
+    internal unsafe static extern long CallNextHookEx(HHOOK__* hhk, int nCode, ulong wParam, long lParam);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern HWND__* WindowFromPoint(tagPOINT p0);
+    internal unsafe static extern HWND__* WindowFromPoint(tagPOINT Point);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int PtInRect(tagRECT* p0, tagPOINT p1);
+    internal unsafe static extern int PtInRect(tagRECT* lprc, tagPOINT pt);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int PostMessageW(HWND__* p0, uint p1, ulong p2, long p3);
+    internal unsafe static extern int PostMessageW(HWND__* hWnd, uint Msg, ulong wParam, long lParam);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void ExitProcess(uint p0);
+    internal static extern void ExitProcess(uint uExitCode);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int UnhookWindowsHookEx(HHOOK__* p0);
+    internal unsafe static extern int UnhookWindowsHookEx(HHOOK__* hhk);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
@@ -174,27 +174,27 @@ internal partial class Module1
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int _wcsicmp(char* p0, char* p1);
+    internal unsafe static extern int _wcsicmp(char* string1, char* string2);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern uint GetWindowThreadProcessId(HWND__* p0, uint* p1);
+    internal unsafe static extern uint GetWindowThreadProcessId(HWND__* hWnd, uint* lpdwProcessId);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void exit(int p0);
+    internal static extern void exit(int status);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int ScreenToClient(HWND__* p0, tagPOINT* p1);
+    internal unsafe static extern int ScreenToClient(HWND__* hWnd, tagPOINT* lpPoint);
 
     [DllImport("user32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int GetCursorPos(tagPOINT* p0);
+    internal unsafe static extern int GetCursorPos(tagPOINT* lpPoint);
 
     [DllImport("kernel32.dll", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void Sleep(uint p0);
+    internal static extern void Sleep(uint dwMilliseconds);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
