@@ -91,8 +91,7 @@ namespace Ixreto.ListeningStudio
 
 		private void VolumeDialog_Load(object sender, System.EventArgs e)
 		{
-			System.Drawing.Size size1 = new System.Drawing.Size(33, 217);
-			this.Size = size1;
+			this.Size = new System.Drawing.Size(33, 217);
 			// TrackBar.Value throws unless SoundVolume lies within 0 to 100.
 			tbVolume.Value = FormMain.theInstance_.SoundVolume;
 		}
