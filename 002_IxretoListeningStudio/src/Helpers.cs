@@ -88,6 +88,6 @@ namespace Ixreto.ListeningStudio
     internal static class StaticVals
     {
         /// <summary>A bracketed accelerator such as "(&amp;F)".</summary>
-        internal static readonly Regex rbr_ = new Regex(@"\(&.\)");
+        internal static readonly Regex bracketedAccelerator_ = new Regex(@"\(&.\)");
     }
 }

@@ -456,9 +456,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Match evaluator for StaticVals.rbr_. Only a 4-character match whose third character (index
-    /// 2) is a letter, digit or punctuation is removed. Any other match is returned unchanged, so
-    /// the text is left as it was.
+    /// Match evaluator for StaticVals.bracketedAccelerator_. Only a 4-character match whose third
+    /// character (index 2) is a letter, digit or punctuation is removed. Any other match is returned
+    /// unchanged, so the text is left as it was.
     /// </summary>
     internal static string RemoveBracketedAccelerator(Match m)
     {
@@ -482,7 +482,7 @@ internal partial class Module1
         }
         // The bracketed accelerator is removed first. The remaining ampersands are handled by
         // StripMnemonic afterwards.
-        return StripMnemonic(StaticVals.rbr_.Replace(menustring, new MatchEvaluator(RemoveBracketedAccelerator)));
+        return StripMnemonic(StaticVals.bracketedAccelerator_.Replace(menustring, new MatchEvaluator(RemoveBracketedAccelerator)));
     }
 
     /// <summary>
