@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Ixreto.ListeningStudio;
 using Xunit;
 
-/// <summary>Issue "playback": the playlist, line repeat, rate, volume, layouts and Copy Image.</summary>
+/// <summary>Playback: the playlist, line repeat, rate, volume, layouts and Copy Image.</summary>
 public class PlaybackTests
 {
     /// <summary>Starts the demo set (or lvs), selects the videos, clicks handler (none when null), runs check, closes.</summary>

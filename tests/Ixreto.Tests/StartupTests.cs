@@ -8,7 +8,7 @@ using Ixreto;
 using Ixreto.ListeningStudio;
 using Xunit;
 
-/// <summary>Issue "ListeningStudio builds and starts": settings, panes, shortcut keys and options.</summary>
+/// <summary>Start-up: settings, panes, shortcut keys and options.</summary>
 public class StartupTests
 {
     static T F<T>(FormMain form, string name) { return Ui.Field<T>(form, name); }

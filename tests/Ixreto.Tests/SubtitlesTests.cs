@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Ixreto.ListeningStudio;
 using Xunit;
 
-/// <summary>Issue "subtitles and listening tests": lines, find, blanking, answers, hint, save, copy, font.</summary>
+/// <summary>Subtitles and listening tests: lines, find, blanking, answers, hint, save, copy, font.</summary>
 public class SubtitlesTests
 {
     const string FillBlank = "vslisteningTestFillBlankNowToolStripMenuItem_Click";

@@ -7,7 +7,7 @@ using Ixreto;
 using Ixreto.ListeningStudio;
 using Xunit;
 
-/// <summary>Issue "video sets": open, new, add, save, close, recent list, find and double-click.</summary>
+/// <summary>Video sets: open, new, add, save, close, recent list, find and double-click.</summary>
 public class VideoSetTests
 {
     static ListView Videos(FormMain form) { return Ui.Field<ListView>(form, "videosList_"); }
