@@ -22,7 +22,7 @@ namespace Ixreto.ListeningStudio
 		{
 			CppUtils.Alert("aaa");
 		}
-        private unsafe void FormMain_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void FormMain_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // If the video set refuses to close, closing of the whole window is cancelled and
             // nothing below runs, so no settings are written.
