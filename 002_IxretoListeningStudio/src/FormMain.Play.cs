@@ -73,7 +73,7 @@ namespace Ixreto.ListeningStudio
             lastPlayListSelectedIndex_ = index;
             foreach (ListViewItem lvi in playlistList_.Items)
                 lvi.Font = new System.Drawing.Font(playlistList_.Font, lvi.Index == index ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
-            currentPlaying_ = new PlayingInfo(item, Module1.playId_);
+            currentPlaying_ = new PlayingInfo(item, Module1.GetPlayId());
             Module1.graph_.Rate = d.PlaybackRate / 100.0;
             Module1.graph_.Complete += delegate { BeginInvoke(new InvokeVVDelegate(OnMediaComplete)); };
             if (!d.IsSoundOnly)
@@ -108,7 +108,7 @@ namespace Ixreto.ListeningStudio
 
         private void OnMediaComplete()
         {
-            if (currentPlaying_ != null && currentPlaying_.PlayID == Module1.playId_)
+            if (currentPlaying_ != null && currentPlaying_.PlayID == Module1.GetPlayId())
                 StartPlayNextPlayListItem(lastPlayListSelectedIndex_ + 1);
         }
 
